@@ -1,0 +1,11 @@
+using System.Drawing.Printing;
+
+namespace BarCodeGenerator
+{
+    /// <summary>
+    /// Adds nothing to PrintDocument.
+    /// </summary>
+    class BarCodePrintDocument : PrintDocument
+    {
+    }
+}

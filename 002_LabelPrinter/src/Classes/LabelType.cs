@@ -1,0 +1,8 @@
+namespace LabelPrinter.Classes
+{
+    public enum LabelType
+    {
+        Pat,
+        Barcode
+    }
+}

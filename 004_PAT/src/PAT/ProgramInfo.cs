@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using System.Resources;
+using MeterReader;
+using ExcelLibrary.SpreadSheet;
+using About;
+using BarCodeGenerator;
+using System.Data.SqlClient;
+using System.Xml.XPath;
+using ComponentFactory.Krypton.Toolkit;
+
+
+namespace PAT
+{
+    static class ProgramInfo
+    {
+
+        #region "Informacje o programie"
+        /// <summary>
+        /// Nazwa
+        /// </summary>
+        internal static About.About.Programs Name = About.About.Programs.PatMobile; 
+        #endregion
+    }
+}
