@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds PAT.exe and starts it under Mono (inside xvfb-run when there is no display).
+set -euo pipefail
+cd "$(dirname "$0")"
+./deps.sh
+if ! dotnet build 004_PAT/PAT.csproj -c Debug -nologo -v:q; then
+  echo "PAT.exe does not compile yet." >&2
+  exit 1
+fi
+export MONO_IOMAP=all
+cd 004_PAT/bin/Debug/net48
+if [ -z "${DISPLAY:-}" ]; then
+  exec xvfb-run -a -s "-screen 0 1280x1024x24" mono PAT.exe "$@"
+fi
+exec mono PAT.exe "$@"
