@@ -7,7 +7,8 @@ if ! dotnet build 004_PAT/PAT.csproj -c Debug -nologo -v:q; then
   echo "PAT.exe does not compile yet." >&2
   exit 1
 fi
-export MONO_IOMAP=all
+mkdir -p stubs/metrel-meter/bin && gcc -shared -fPIC -O2 -o stubs/metrel-meter/bin/ptyshim.so stubs/metrel-meter/ptyshim.c -ldl
+export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/metrel-meter/bin/ptyshim.so"  # lets Mono open the meter stand-in's pty
 cd 004_PAT/bin/Debug/net48
 if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a -s "-screen 0 1280x1024x24" mono PAT.exe "$@"
