@@ -9,7 +9,7 @@ internal class ApplicationDataAndAccesInSystem
     {
         if (!File.Exists(plik)) return;
         Version v = Environment.OSVersion.Version;
-        if (v.Major < 6)
+        if (v.Major < 6 || Environment.OSVersion.Platform != PlatformID.Win32NT)
             return;
         FileSecurity fsec = File.GetAccessControl(plik);
         AuthorizationRuleCollection rules = fsec.GetAccessRules(false, true, Type.GetType("System.Security.Principal.NTAccount"));
@@ -26,7 +26,7 @@ internal class ApplicationDataAndAccesInSystem
     {
         if (!Directory.Exists(directory)) return;
         Version v = Environment.OSVersion.Version;
-        if (v.Major < 6)
+        if (v.Major < 6 || Environment.OSVersion.Platform != PlatformID.Win32NT)
             return;
         DirectorySecurity fsec = Directory.GetAccessControl(directory);
         AuthorizationRuleCollection rules = fsec.GetAccessRules(false, true, Type.GetType("System.Security.Principal.NTAccount"));
