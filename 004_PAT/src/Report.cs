@@ -16,6 +16,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using MeterReader;
 using VistaStyleProgressBar;
 using System.Linq;
+using PAT;
 
 public class Report
 {
@@ -1894,6 +1895,14 @@ public class Report
 		return CreateStyle(FontFamily, BackgroundColor, TextAlign, FontWeight, TextColor,
 			Obramowanie(), KolorObramowania(), GruboscObramowania(),
 			FontSize + "pt");
+	}
+
+	///-----------------------------------------------------------------------------------
+	///
+	public static Rdl.StyleType CreateStyle(string font_family, string background_color, string text_align, string font_weight,
+		string text_color, Rdl.BorderColorStyleWidthType border_style)
+	{
+		return CreateStyle(font_family, background_color, text_align, font_weight, text_color, border_style, null, null, null);
 	}
 
 	///-----------------------------------------------------------------------------------

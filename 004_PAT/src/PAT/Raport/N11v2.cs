@@ -49,7 +49,7 @@ namespace PAT.Raport
             // Report.Top is increased after all the tables above have been created and before the
             // legend is added. The legend is therefore placed using the moved value, while the
             // earlier tables are not affected.
-            Report.Top += 1.0;
+            Report.Top += 1;
 
             var style = Report.CreateStyle("Arial", null, "Left", null, null, Report.Obramowanie(Rdl.BorderStyleType.Solid, Rdl.BorderStyleType.Solid, Rdl.BorderStyleType.Solid, Rdl.BorderStyleType.Solid),
                         null, null, null);
@@ -90,7 +90,7 @@ namespace PAT.Raport
                     } break;
                 case 2:
                     {
-                        CreateNaglowekRow2(cells);
+                        CreateNaglowekRow2(cells, 0, 0);
                     } break;
                 case 3:
                     {

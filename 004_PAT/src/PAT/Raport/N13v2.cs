@@ -2,9 +2,7 @@ namespace PAT.Raport
 {
 	using System;
 	using System.Collections.Generic;
-	using New.DB;
 	using PAT.Dane;
-	using Dane.Bindings;
 
 	/// <summary>
 	/// Description of N13v2.

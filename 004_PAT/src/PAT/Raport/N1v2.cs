@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using PAT.Dane;
-using PAT.Drawings;
-using PAT.Printing.Elements;
 
 
 namespace PAT.Raport
@@ -17,6 +15,8 @@ namespace PAT.Raport
     internal class N1v2 : KlasaBazowaRaportowv2
     {
         private bool CzyTestFunkcjonalny = true;
+        // Left and right edge in mm of the tables, which start at 2 mm and are 186 mm wide.
+        protected const int ML = 2, MW = ML + 186;
         /// <summary>
         /// The functional-test flag is the only state kept here. Everything else goes to the base
         /// class, including the row of test data, the device data, the tester and client strings,

@@ -585,7 +585,7 @@ namespace PAT.Raport
                         // base font size.
                         cells.TableCell = new Rdl.TableCellType[]
                         {                            
-                            base.CreateTableCell(2, Numeracja_Komorek, Program.Lang.ReadString("Raporty", "TestFunkcjonalny","!!!"),          base.Report.CreateStyle(null, ProgramVisualStyle.GetRaportJasnyKolor(base.Report.czy_czarno_bialy), "Center", "Bold", null, base.Report.Obramowanie("Solid", "Solid", "Solid", "Solid"), null, null, ((base.Report.FontSize + 1) + "pt"))), 
+                            base.CreateTableCell(2, Numeracja_Komorek, Program.Lang.ReadString("Raporty", "TestFunkcjonalny","!!!"),          Report.CreateStyle(null, ProgramVisualStyle.GetRaportJasnyKolor(Report.czy_czarno_bialy), "Center", "Bold", null, Report.Obramowanie("Solid", "Solid", "Solid", "Solid"), null, null, ((Report.FontSize + 1) + "pt"))), 
                         };
 
                         break;
@@ -603,7 +603,7 @@ namespace PAT.Raport
                         cells.TableCell = new Rdl.TableCellType[]
                     {
                         this.CreateTableCell (0, Numeracja_Komorek, Program.Lang.ReadString("N00", "POM_TF_TFUP","!!!"),                            Report.CreateStyle(null,null,null,"Bold",null, Report.Obramowanie("Solid","Solid","Solid","Solid"), null, null, null)),
-                        this.CreateTableCell (0, Numeracja_Komorek, wyrazenie,                                                                      Report.CreateStyle(czcionka,null,"Center",null,null, Report.Obramowanie("Solid","Solid","None","Solid"), null, null, base.Report.FontSize + "pt"))        
+                        this.CreateTableCell (0, Numeracja_Komorek, wyrazenie,                                                                      Report.CreateStyle(czcionka,null,"Center",null,null, Report.Obramowanie("Solid","Solid","None","Solid"), null, null, Report.FontSize + "pt"))        
                     };
                         #endregion
 
@@ -620,7 +620,7 @@ namespace PAT.Raport
                         cells.TableCell = new Rdl.TableCellType[]
                     {
                         this.CreateTableCell (0, Numeracja_Komorek, Program.Lang.ReadString("N00", "POM_TF_TUZWP","!!!"),                       Report.CreateStyle(null,null,null,"Bold",null, Report.Obramowanie("Solid","Solid","Solid","Solid"), null, null, null)),
-                        this.CreateTableCell (0, Numeracja_Komorek, wyrazenie,                                                                  Report.CreateStyle(czcionka,null,"Center",null,null, Report.Obramowanie("Solid","Solid","None","Solid"), null, null, base.Report.FontSize + "pt"))         
+                        this.CreateTableCell (0, Numeracja_Komorek, wyrazenie,                                                                  Report.CreateStyle(czcionka,null,"Center",null,null, Report.Obramowanie("Solid","Solid","None","Solid"), null, null, Report.FontSize + "pt"))         
                     };
                         #endregion
 

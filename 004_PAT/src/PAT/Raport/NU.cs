@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using PAT.Dane;
-using PAT.Program;
 
 namespace PAT.Raport
 {

@@ -116,7 +116,7 @@ namespace PAT.Raport
 
             try
             {
-                List<ReportColumn> kolumny = PAT.Raport.Pomocnicza.StworzListeKolumn(daneBadania, Program.BazaDane.TableNorms());
+                List<ReportColumn> kolumny = Pomocnicza.StworzListeKolumn(daneBadania, Program.BazaDane.TableNorms());
                 // Clone copies only the schema; rows from startFromNumber on are imported, so the
                 // caller's table is left untouched.
                 DataTable cloneDaneBadania = daneBadania.Clone();

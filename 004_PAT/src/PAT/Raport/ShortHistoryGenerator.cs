@@ -1,6 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
 using PAT.Dane;
-using PAT.ReportDataTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Data;

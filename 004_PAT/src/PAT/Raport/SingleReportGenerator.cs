@@ -140,7 +140,7 @@ namespace PAT.Raport
             // object to call.
             KlasaBazowaRaportowv2 raportStrony = new KlasaBazowaRaportowv2();
 
-            switch (PAT.Raport.Pomocnicza.GetNorma(dane_badania))
+            switch (Pomocnicza.GetNorma(dane_badania))
             {
                 case "N1":
                     // N1 to N5 all use N1v2, and each one passes its own norm name.
@@ -181,16 +181,16 @@ namespace PAT.Raport
                 case "N13":
                     // These three norms share one layout. The actual norm name is passed on, so
                     // the layout can tell them apart.
-                    raportStrony = new N13v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, PAT.Raport.Pomocnicza.GetNorma(dane_badania));
+                    raportStrony = new N13v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, Pomocnicza.GetNorma(dane_badania));
                     break;
                 case "N14":
-                    raportStrony = new N14v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, PAT.Raport.Pomocnicza.GetNorma(dane_badania));
+                    raportStrony = new N14v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, Pomocnicza.GetNorma(dane_badania));
                     break;
                 case "N2_Renlalor":
                 case "N15":
                     // N2_Renlalor and N15 share this layout, and the actual norm name is passed on
                     // to it.
-                    raportStrony = new N15v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, PAT.Raport.Pomocnicza.GetNorma(dane_badania)); 
+                    raportStrony = new N15v2(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, Pomocnicza.GetNorma(dane_badania)); 
                     break;
 
                 default:
@@ -199,7 +199,7 @@ namespace PAT.Raport
                     // supplies the items.
                     if (Pomocnicza.GetNorma(dane_badania).StartsWith(Dane.Constants.VeldatecProtocolsPrerix))
                     {
-                        raportStrony = new NU(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, PAT.Raport.Pomocnicza.GetNorma(dane_badania));
+                        raportStrony = new NU(demo, hideEmptyResults, czy_czarno_bialy, dane_badania, dane_narzedzia, wykonawca, zleceniodawca, czy_test_funkcjonalny, Pomocnicza.GetNorma(dane_badania));
                     }
                     break;
             }

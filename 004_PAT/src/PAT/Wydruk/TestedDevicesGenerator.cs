@@ -135,13 +135,13 @@ namespace PAT.Wydruk
 			return reportStream;
 		}
 
-		protected override Report CreateRaport()
+		protected override Rdl.Report CreateRaport()
 		{
 			// Report.Top is the running vertical offset in mm. It is reset here because
 			// CreateTable and the legend place their items at its current value.
 			Report.Top = 0;
 
-			Report report = new Report();
+			Rdl.Report report = new Rdl.Report();
 
 
 			List<object> itms = new List<object>();
