@@ -15,28 +15,13 @@ using System.IO.Ports;
 using PAT.Dane;
 using LabelPrinter;
 using Zen.Barcode;
-using PAT.Reports;
 using mRibbon;
-using PAT.WindowsPopups;
-using Raporty.Reports;
 using MeterReader;
-using System.Data.SqlClient;
 using static System.Net.Mime.MediaTypeNames;
-using PAT.Aparat.MI3101;
-using PAT.Aparat.MI3102;
-using PAT.Aparat.MI3152;
-using PAT.Aparat.MI3155;
-using PAT.Aparat.MPI540;
-using PAT.Aparat.PTL;
-using PAT.Aparat.SQUARE;
-using Reader4.UZD4535_650_USB;
-using PAT.Sonel;
 using ComponentFactory.Krypton.Toolkit;
-using ExcelLibrary.SpreadSheet;
 using System.Security.Cryptography;
 using System.Net.Configuration;
 using LabelPrinter.Classes;
-using Reports.Aparat.Fluke.S1.UNILAP.USB;
 
 namespace PAT
 {
@@ -809,8 +794,6 @@ namespace PAT
         }
 
         #region Konfiguracja - DataGridView
-
-        public static DataTable TrueFalseTable;
 
         //Konfiguracja - DataGridView
 

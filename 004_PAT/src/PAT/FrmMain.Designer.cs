@@ -306,7 +306,7 @@ namespace PAT
         {
             try
             {
-                PrintBrotherLabels(LabelPrinter.Classes.LabelType.Regular);
+                PrintBrotherLabels(LabelPrinter.Classes.LabelType.Pat);
             }
             catch (Exception ex)
             {

@@ -20,7 +20,6 @@ namespace PAT
 		public DataTable TableNorm;
 		public DataTable TableDepartment;
 		public DataTable CheckSymbolTable;
-		public static DataTable TrueFalseTable;//razem z sql zastąpiu ComboBoxTestResult
 
 		public SortedList<object, string> _dgvColumnsList;
 		private DataGridViewColumnCollection _currentDgvColumns;
