@@ -247,7 +247,7 @@ namespace PAT.Dane
                 }
                 catch (Exception ex)
                 {
-                    Log.Logger.LogError(ex);
+                    Logger.LogError(ex);
                     ready = false;
                 }
             }
@@ -326,7 +326,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
                 return null;
             }
             finally
@@ -373,7 +373,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
             }
             return measurementNorms;
         }
@@ -775,7 +775,7 @@ namespace PAT.Dane
                         // The test number is history count + current count + 1, so numbering
                         // continues across both databases. The statement needs a POM_NR_BADANIA
                         // column in the data, otherwise this lookup throws.
-                        command1.Parameters["@POM_NR_BADANIA"].Value = (DeviceHistoryMeasurementsCount(deviceInfo.ID) + CompanyDatabase.CompanyDatabase.GetTotalNumberOfMeasurements(deviceInfo.ID) + 1).ToString();
+                        command1.Parameters["@POM_NR_BADANIA"].Value = (DeviceHistoryMeasurementsCount(deviceInfo.ID) + CompanyDatabase.GetTotalNumberOfMeasurements(deviceInfo.ID) + 1).ToString();
                         command1.ExecuteNonQuery();
                     }
 
@@ -797,7 +797,7 @@ namespace PAT.Dane
             catch (Exception e)
             {
                 string strError = "Bład w dodawaniu nowego badania do bazy badań urzadzenia:" + deviceInfo.nazwa + ", norma:" + deviceInfo.Norma + " " + e.Message;
-                Log.Logger.LogAndDisplayError(strError, e);
+                Logger.LogAndDisplayError(strError, e);
                 return false;
             }
         }
@@ -827,7 +827,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
                 return false;
             }
         }
@@ -859,7 +859,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
                 return 0;
             }
         }
@@ -883,7 +883,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
                 return 0;
             }
         }
@@ -959,7 +959,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
             }
         }
 
@@ -981,7 +981,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
             }
 
         }
@@ -1074,7 +1074,7 @@ namespace PAT.Dane
             }
             catch (Exception ex)
             {
-                Log.Logger.LogError(ex);
+                Logger.LogError(ex);
                 return false;
             }
         }
