@@ -140,7 +140,7 @@ namespace DialogKopiZapasowej
 
         private void LoadNapisy()
         {
-            Program.Lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            PAT.Program.Lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
             // The buttons start hidden and are shown only after their texts are loaded.
             GlassButtonNewVersion.Visible = true;
             GlassButtonOldVersion.Visible = true;

@@ -36,7 +36,7 @@ namespace PAT
                 {
                     // Assigning DialogResult closes the modal dialog, and the caller sees Cancel
                     // when the database reports failure.
-                    if (Program.CompaniesDatabase.ModifyCompany(ID_Firmy, GlassTextBoxNazwa.Text, GlassTextBoxMiasto.Text, GlassTextBoxKodPocztowy.Text, GlassTextBoxUlica.Text, GlassTextBoxTelefon.Text, GlassTextBoxEmail.Text, tBoxCompanyCode.Text) == true)
+                    if (Program.CompaniesDatabase.ModifyCompany(ID_Firmy, GlassTextBoxNazwa.Text, GlassTextBoxMiasto.Text, GlassTextBoxUlica.Text, GlassTextBoxKodPocztowy.Text, GlassTextBoxTelefon.Text, GlassTextBoxEmail.Text, tBoxCompanyCode.Text) == true)
                        this.DialogResult = DialogResult.OK;
                     else
                         this.DialogResult = DialogResult.Cancel;

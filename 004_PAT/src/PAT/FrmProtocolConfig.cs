@@ -291,7 +291,7 @@ namespace PAT
             {
                 this.comboBoxSchemes.Items.Add(presets[i]);
             }
-            this.comboBoxSchemes.SelectedItem = 1;
+            this.comboBoxSchemes.SelectedIndex = 0;
         }
         /// <summary>
         /// Requires a selected row, because SelectedRows[0] throws otherwise. The index check is

@@ -309,7 +309,7 @@ namespace PAT
                 ClassKonta.DOPKonta doo = Program.AdminAccoount.ChangeUserName(Program.AdminAccoount.LoggedUser, textBoxNazwa.Text);
                 // The main form's user list is rebuilt only when the rename succeeds. The result
                 // message is shown in every case.
-                if (doo == ClassKonta.DOPKonta.ok)
+                if (doo == ClassKonta.DOPKonta.OK)
                 {
                     Program.MainForm.comboBoxUsername.Items.Clear();
                     Program.MainForm.comboBoxUsername.Items.AddRange(Program.AdminAccoount.Users.ToArray());
@@ -337,8 +337,8 @@ namespace PAT
                 }
                 else
                 {
-                    MessageBox.Show(this, Program.Lang.ReadString("Other", "CaptionLoginStatus", ""),
-                        Program.Lang.ReadString("Other", "CaptionLoginHaslo1Haslo2Error", ""));
+                    MessageBox.Show(this, Program.Lang.ReadString("Other", "CaptionLoginHaslo1Haslo2Error", ""),
+                        Program.Lang.ReadString("Other", "CaptionLoginStatus", ""));
                 }
 
                 GlassButtonChangeHaslo.Enabled = false;

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using System.Resources;
 using MeterReader;
-using ExcelLibrary.SpreadSheet;
-using About;
 using BarCodeGenerator;
-using System.Data.SqlClient;
 using System.Xml.XPath;
 using ComponentFactory.Krypton.Toolkit;
 

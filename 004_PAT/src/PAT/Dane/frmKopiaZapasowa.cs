@@ -221,8 +221,8 @@ public class frmKopiaZapasowa : Form
         // saveFileDialog1
         //
         saveFileDialog1.CreatePrompt = true;
-        saveFileDialog1.DefaultExt = "zpc";
-        saveFileDialog1.Filter = "aaa|*.zpc;";
+        saveFileDialog1.DefaultExt = "pzc";
+        saveFileDialog1.Filter = "aaa|*.pzc;";
         //
         // openFileDialog1
         //
