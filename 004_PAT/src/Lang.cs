@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using PAT;
 
 
 /// <summary>
@@ -60,6 +61,10 @@ public class Lang
         set { _selectedReportLanguage = value; }
     }
 
+    public string ReadString(string section, string name)
+    {
+        return ReadString(section, name, name + "!!!");
+    }
     public string ReadString(string section, string name, string defaultValue)
     {
         // Only the report-related sections are redirected to their "_EN" twins, so window captions

@@ -1,8 +1,9 @@
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using PAT;
 
 public class Settings
 {

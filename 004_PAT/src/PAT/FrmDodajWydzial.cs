@@ -1,7 +1,6 @@
 using PAT.Dane;
 using System;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 

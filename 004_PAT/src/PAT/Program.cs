@@ -400,6 +400,7 @@ namespace PAT
             e.Cancel = true;
 
             worker.Dispose();
+            ThreadSplash = null; // Mono raises no Disposed for a BackgroundWorker
         }
 
         // Zwraca typ pomiaru rozpoznając go na podstawie stringa. Użyte przy bazach danych

@@ -8,13 +8,9 @@ using System.Drawing;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using PAT.Lang;
 using PAT.Raport;
 using mRibbon;
 using PAT.Forms;
-using Res = PAT.Dane.Lang.Logic;
-using About;
-using Metrel;
 
 namespace PAT.Dane
 {

@@ -1,5 +1,4 @@
 using System;
-using PAT.Database;
 using System.Data.OleDb;
 using System.Data;
 

@@ -4,9 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Globalization;
 using System.Linq;
-using Pat.Language;
-using Pat.Main;
-using Pat.UserControls;
 
 namespace PAT.Dane
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 using PAT.Dane;
-using PAT.Dziennik;
 
 namespace PAT.Mail
 {
