@@ -94,7 +94,9 @@ namespace LabelPrinter
 		private void ButtonPrint_Click(object sender, EventArgs e)
 		{
 			// Printing raises the page events again, now with PrintToPrinter, so the generator
-			// switches to its printer layout.
+			// switches to its printer layout. Mono's preview leaves its preview controller on the
+			// document, so the printer's controller is set back first.
+			this.PreviewControl.Document.PrintController = new StandardPrintController();
 			this.PreviewControl.Document.Print();
 		}
 

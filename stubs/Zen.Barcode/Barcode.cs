@@ -28,7 +28,8 @@ namespace Zen.Barcode
                 Format = BarcodeFormat.CODE_128,
                 Options = new EncodingOptions { Height = maxBarHeight, Width = 1, Margin = 0, PureBarcode = true }
             };
-            return writer.Write(text);
+            // A copy: libgdiplus frees ZXing's own bitmap twice when it is rotated later.
+            return new Bitmap(writer.Write(text));
         }
     }
 }

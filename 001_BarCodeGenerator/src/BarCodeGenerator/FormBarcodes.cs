@@ -1,19 +1,24 @@
 using ComponentFactory.Krypton.Toolkit;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.IO;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.IO;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 using MigraDoc.Rendering.Forms;
 using MigraDoc.Rendering.Printing;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Globalization;
+using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using ZXing;
+using ZXing.Common;
 
 namespace BarCodeGenerator
 {
@@ -42,7 +47,7 @@ namespace BarCodeGenerator
         /// Rebuilt whenever the start row or column changes; the preview and printing read the
         /// latest copy.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Document StickersDoc;
+        private MigraDocCore.DocumentObjectModel.Document StickersDoc;
 
         
         // Width of the first Column
@@ -109,10 +114,8 @@ namespace BarCodeGenerator
 
         public void GeneratePreview()
         {
-            // The preview takes the document as DDL text, so the document is serialized and
-            // assigned in one step.
-            string ddl = DdlWriter.WriteToString(this.StickersDoc);
-            documentPreview.Ddl = ddl;
+            // The preview takes the document itself: DDL text cannot carry the barcode images.
+            documentPreview.Document = this.StickersDoc;
         }//end GeneratePreview
 
         /// <summary>
@@ -222,7 +225,7 @@ namespace BarCodeGenerator
             {
                 // bar-code
                 
-                Barcode barcode = table.Rows[Row - 1][Column - 1].Elements.AddBarcode();
+                MigraDocCore.DocumentObjectModel.Shapes.Image barcode = table.Rows[Row - 1][Column - 1].AddImage(null);
                 barcode.Width = Unit.Parse(BarCodeWidth);
                 // Text is printed only if at least one field is non-empty; otherwise the taller
                 // barcode is used.
@@ -234,13 +237,9 @@ namespace BarCodeGenerator
                 {
                     barcode.Height = Unit.Parse(BarCodeHeight);
                 }
-                barcode.Code = codes[i].Code;
-                // Also prints the code digits under the bars.
-                barcode.Text = true;
-                barcode.BearerBars = false;
-                barcode.LineHeight = 10;
-                barcode.LineRatio = 2;
-                barcode.Type = BarcodeType.Barcode128;
+                // MigraDocCore draws no barcode shapes: the Code 128, with its digits under the
+                // bars, is drawn by ZXing as an image of the barcode's size.
+                barcode.Source = Code128Image(codes[i].Code, barcode.Width, barcode.Height);
 
                 // S/N, measure date
                 // para in the table:
@@ -288,6 +287,20 @@ namespace BarCodeGenerator
                 }
             }
         }//end FillDataToTable
+
+        private static ImageSource.IImageSource Code128Image(string code, Unit width, Unit height)
+        {
+            // 10 pixels a millimetre; the digits 2.5 mm high.
+            BarcodeWriter writer = new BarcodeWriter { Format = BarcodeFormat.CODE_128, Options = new EncodingOptions { Width = (int)(width.Millimeter * 10), Height = (int)(height.Millimeter * 10), Margin = 0 } };
+            writer.Renderer = new ZXing.Rendering.BitmapRenderer { TextFont = new System.Drawing.Font("Arial", 25, GraphicsUnit.Pixel) };
+            using (Bitmap bitmap = writer.Write(code))
+            using (MemoryStream png = new MemoryStream())
+            {
+                bitmap.Save(png, ImageFormat.Png);
+                byte[] bytes = png.ToArray();
+                return ImageSource.FromBinary(code, () => bytes, 100);
+            }
+        }//end Code128Image
 
         private void ButtonPrint_Click(object sender, EventArgs e)
         {

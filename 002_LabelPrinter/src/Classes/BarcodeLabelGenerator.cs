@@ -33,9 +33,7 @@ namespace LabelPrinter.Classes
         private string SearchForBrotherPrintersInstalled()
         {
             List<string> installedBrother = new List<string>();
-            String[] installedPrinters = new String[PrinterSettings.InstalledPrinters.Count];
-            PrinterSettings.InstalledPrinters.CopyTo(installedPrinters, 0);
-            foreach (String instPrinter in installedPrinters)
+            foreach (String instPrinter in PrinterSettings.InstalledPrinters)
             {
                 if (IsSupportedPrinter(instPrinter))
                 {
@@ -112,7 +110,7 @@ namespace LabelPrinter.Classes
         {
             // This flag selects the preview or printer bounds, and for the QL-720NW, the image
             // offset.
-            previewMode = (e.PrintAction == PrintAction.PrintToPreview);
+            previewMode = (e.PrintAction == PrintAction.PrintToPreview || ((PrintDocument)sender).PrintController.IsPreview);
         }
 
         private void onDocument_PrintPage(object sender, PrintPageEventArgs e)

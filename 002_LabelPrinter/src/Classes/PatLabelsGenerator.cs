@@ -29,9 +29,7 @@ namespace LabelPrinter.Classes
         private string SearchForBrotherPrintersInstalled()
         {
             List<string> printers = new List<string>();
-            string[] scanPrinters = new string[PrinterSettings.InstalledPrinters.Count];
-            PrinterSettings.InstalledPrinters.CopyTo(scanPrinters, 0);
-            foreach (string printer in scanPrinters)
+            foreach (string printer in PrinterSettings.InstalledPrinters)
             {
                 if (IsSupportedPrinter(printer))
                 {
@@ -125,7 +123,7 @@ namespace LabelPrinter.Classes
         private void onDocument_BeginPrint(object sender, PrintEventArgs e)
         {
             // Passed to GetPrintableBounds for every page of this run.
-            previewMode = (e.PrintAction == PrintAction.PrintToPreview);
+            previewMode = (e.PrintAction == PrintAction.PrintToPreview || ((PrintDocument)sender).PrintController.IsPreview);
         }
 
         private void onDocument_PrintPage(object sender, PrintPageEventArgs e)

@@ -37,7 +37,9 @@ namespace LabelPrinter.Classes
             else
             {
                 Rectangle marginBounds = e.MarginBounds;
-                pBounds = new Rectangle(marginBounds.X - 2, e.MarginBounds.Y - 3, (int)(e.PageSettings.PrintableArea.Width - 1f), (int)(e.PageSettings.PrintableArea.Height - 1f));
+                // Mono on CUPS reports an empty printable area; the margin bounds stand for it then.
+                RectangleF printableArea = e.PageSettings.PrintableArea.IsEmpty ? marginBounds : e.PageSettings.PrintableArea;
+                pBounds = new Rectangle(marginBounds.X - 2, e.MarginBounds.Y - 3, (int)(printableArea.Width - 1f), (int)(printableArea.Height - 1f));
                 // PT-9700PC in landscape: width and height are swapped.
                 if (e.PageSettings.PrinterSettings.PrinterName.Contains(SupportedPrinters.BrotherPT9700PC) && e.PageSettings.Landscape)
                 {

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.Rendering.Forms;
 using MigraDoc.Rendering.Printing;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.IO;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.IO;
 using PAT.Dane;
 
 namespace PAT.Wydruk
@@ -35,7 +36,7 @@ namespace PAT.Wydruk
         int firstStikerN;
         private bool CtrlIsPressed = false;
 
-        MigraDoc.DocumentObjectModel.Document StickersDoc;
+        MigraDocCore.DocumentObjectModel.Document StickersDoc;
         List<Sticker> stickers = new List<Sticker>();
         System.Drawing.Printing.PrinterSettings printerSettings = new System.Drawing.Printing.PrinterSettings();
 
@@ -87,8 +88,8 @@ namespace PAT.Wydruk
         }
         public void GenerateDoc(int rowsCount, int Column, int Row)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table;
-            MigraDoc.DocumentObjectModel.Document document;
+            MigraDocCore.DocumentObjectModel.Tables.Table table;
+            MigraDocCore.DocumentObjectModel.Document document;
 
             
             rowsCount = CreateDocTemplate(rowsCount, out table, out document);
@@ -105,11 +106,11 @@ namespace PAT.Wydruk
         /// <summary>
         /// Tworzy szablon dokumentu
         /// </summary>     
-        private int CreateDocTemplate(int rowsCount, out MigraDoc.DocumentObjectModel.Tables.Table table, out MigraDoc.DocumentObjectModel.Document document)
+        private int CreateDocTemplate(int rowsCount, out MigraDocCore.DocumentObjectModel.Tables.Table table, out MigraDocCore.DocumentObjectModel.Document document)
         {
             // Create a new MigraDoc document - szblon
-            document = new MigraDoc.DocumentObjectModel.Document();
-            MigraDoc.DocumentObjectModel.Style style = document.Styles["Normal"];
+            document = new MigraDocCore.DocumentObjectModel.Document();
+            MigraDocCore.DocumentObjectModel.Style style = document.Styles["Normal"];
             style.Font.Name = "Arial";
             style.Font.Size = "7";
 
@@ -119,7 +120,7 @@ namespace PAT.Wydruk
             // slots give 2.4, so 2 rows.
             rowsCount = (int)Math.Round((double)(firstStikerN + rowsCount) / 4 + 0.4);
 
-            MigraDoc.DocumentObjectModel.Section section = document.AddSection();
+            MigraDocCore.DocumentObjectModel.Section section = document.AddSection();
 
             SetPageMargins(section);
 
@@ -132,7 +133,7 @@ namespace PAT.Wydruk
         /// <summary>
         /// Dodaje naklejki do szablonu dokumentu
         /// </summary>      
-        private void AddStickersToDocTemplate(int Column, int Row, MigraDoc.DocumentObjectModel.Tables.Table table, MigraDoc.DocumentObjectModel.Document document)
+        private void AddStickersToDocTemplate(int Column, int Row, MigraDocCore.DocumentObjectModel.Tables.Table table, MigraDocCore.DocumentObjectModel.Document document)
         {
 
             FillDataToTable(table, Column, Row);
@@ -143,7 +144,7 @@ namespace PAT.Wydruk
         /// <summary>
         /// Wype³nia tabelê danymi
         /// </summary>     
-        private void FillDataToTable(MigraDoc.DocumentObjectModel.Tables.Table table, int Column, int Row)
+        private void FillDataToTable(MigraDocCore.DocumentObjectModel.Tables.Table table, int Column, int Row)
         {
 
             if (Column > 1)
@@ -155,7 +156,7 @@ namespace PAT.Wydruk
 
             for (int i = 0; i < stickers.Count; i++)
             {           
-                MigraDoc.DocumentObjectModel.Paragraph par = table.Rows[Row - 1][Column - 1].AddParagraph(GetStickerText(i));
+                MigraDocCore.DocumentObjectModel.Paragraph par = table.Rows[Row - 1][Column - 1].AddParagraph(GetStickerText(i));
                 // The text is indented 4 mm from the left edge of its cell.
                 par.Format.Borders.DistanceFromLeft = StickerParagraphLeftBorder;
                 // With the company name the text gets one more line, so the paragraph is moved up
@@ -168,7 +169,7 @@ namespace PAT.Wydruk
                 // The image and the pass/fail text go into the column right after the text column.
                 Column++;
                 
-                MigraDoc.DocumentObjectModel.Shapes.Image image = table.Rows[Row - 1][Column - 1].AddImage(GetStickerImage(i));
+                MigraDocCore.DocumentObjectModel.Shapes.Image image = table.Rows[Row - 1][Column - 1].AddImage(ImageSource.FromFile(GetStickerImage(i), 100));
                 image.Width = imageWidth;
                 image.RelativeVertical = RelativeVertical.Line;
 
@@ -251,7 +252,7 @@ namespace PAT.Wydruk
         }
 
         //wymiary
-        private void SetPageMargins(MigraDoc.DocumentObjectModel.Section section)
+        private void SetPageMargins(MigraDocCore.DocumentObjectModel.Section section)
         {
             section.PageSetup.LeftMargin = PageLeftMargin;
             section.PageSetup.BottomMargin = PageBottomMargin;
@@ -259,7 +260,7 @@ namespace PAT.Wydruk
             section.PageSetup.RightMargin = PageRightMargin;
         }
 
-        private void CreateTable(int rowsCount, MigraDoc.DocumentObjectModel.Tables.Table table)
+        private void CreateTable(int rowsCount, MigraDocCore.DocumentObjectModel.Tables.Table table)
         {
 
             // Twelve columns make four stickers of 29.7 + 16 + 2.5 = 48.2 mm, 192.8 mm in all.
@@ -288,9 +289,9 @@ namespace PAT.Wydruk
         /// </summary>
         public void GeneratePreview()
         {
-            // The preview renders from a DDL copy of the document, so later changes to StickersDoc
-            // appear only after this runs again.
-            documentPreview1.Ddl = MigraDoc.DocumentObjectModel.IO.DdlWriter.WriteToString(StickersDoc);
+            // The preview renders the document itself (a DDL copy would lose the images), so later
+            // changes to StickersDoc appear only after this runs again.
+            documentPreview1.Document = StickersDoc;
         }
 
 

@@ -79,7 +79,7 @@ namespace PAT.Wydruk
                     // The ARGB int is reinterpreted as uint with alpha in the top byte: opaque
                     // red, -65536, becomes 0xFFFF0000. The setting changes at once, before OK or
                     // Cancel.
-                    Program.Settings.StickersColor = new MigraDoc.DocumentObjectModel.Color((uint)colorDialog1.Color.ToArgb());
+                    Program.Settings.StickersColor = new MigraDocCore.DocumentObjectModel.Color((uint)colorDialog1.Color.ToArgb());
                 }
             }
             else
