@@ -11,7 +11,7 @@ cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 mkdir -p stubs/metrel-meter/bin && gcc -shared -fPIC -O2 -o stubs/metrel-meter/bin/ptyshim.so stubs/metrel-meter/ptyshim.c -ldl
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/metrel-meter/bin/ptyshim.so"  # lets Mono open the meter stand-in's pty
 rc=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" -parallel none -noshadow -xml tests/bin/results.xml "$@" || rc=$?
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" -parallel none -noshadow -appdomains denied -xml tests/bin/results.xml "$@" || rc=$?
 python3 - <<'PY'
 import xml.etree.ElementTree as ET
 a = ET.parse("tests/bin/results.xml").getroot().find("assembly")
