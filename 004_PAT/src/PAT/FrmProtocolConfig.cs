@@ -272,7 +272,7 @@ namespace PAT
             this.dgv.Rows.Add();
             int row = this.dgv.Rows.Count - 1;
 
-            this.dgv.Rows[row].Cells[0].Value = checkboxValue;
+            this.dgv.Rows[row].Cells[0].Value = checkboxValue.ToString(); // the column's TrueValue/FalseValue are text: Mono draws an int 1 unchecked
             this.dgv.Rows[row].Cells[1].Value = visibleText;
             this.dgv.Rows[row].Cells[2].Value = limit;
         }
