@@ -622,7 +622,8 @@ namespace PAT.Dane
             {
                 // Only the last row decides whether the history and sticker buttons are enabled. A
                 // negative marker ID or a non-numeric ID (set to -100) disables them.
-                if (!int.TryParse(dgv.Rows[dgv.Rows.Count - 1].Cells["NAZ_ID"].Value.ToString(), out res))
+                // Mono raises this while the bound table is being cleared, when the old rows' values are null.
+                if (!int.TryParse(Convert.ToString(dgv.Rows[dgv.Rows.Count - 1].Cells["NAZ_ID"].Value), out res))
                 {
                     res = -100;
                 }
