@@ -143,4 +143,33 @@ public class DeviceTests
         badania.Invoke(new Action(() => badania.Close()));
         App.End(Main, shown);
     }
+
+    [Fact]
+    public void InspectionDetailsShowTheStoredInspectionInTheReadOnlyProtocol()
+    {
+        DeviceInfo iron = AddDevice("Żelazko T2", "T2-EV4");
+        DataStorage dane = new DataStorage();
+        dane.AddOrEditField("POM_Norma", "N1");
+        dane.AddOrEditField("POM_NR_BADANIA", "1");
+        dane.AddOrEditField("POM_DataPomiaru2", DateTime.Today.ToString("yyyy-MM-dd"));
+        dane.AddOrEditField("POM_MW_RISO", "310");
+        Assert.True(new Measurements(iron.ID).AddMeasurement(ref dane));
+
+        App.Call(Main, "onButtonInspection_Click", App.Field<Control>(Main, "ButtonInspectionView"), EventArgs.Empty);
+        try
+        {
+            App.Call(Main, "RunFindDevicesOrInspections");
+            Select(iron);
+            IAsyncResult started = App.Begin(Main, "onButtonInspectionDetails_Click", null, EventArgs.Empty);
+            FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
+            TextBox value = (TextBox)protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0];
+            Assert.Equal(("310", true), App.Ui(() => (value.Text, value.ReadOnly)));
+            App.Answer<FrmProtokolN1>(DialogResult.Cancel);
+            App.End(Main, started);
+        }
+        finally
+        {
+            App.Call(Main, "onButtonDevice_Click", null, EventArgs.Empty);
+        }
+    }
 }
