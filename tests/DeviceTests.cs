@@ -11,6 +11,8 @@ using Xunit;
 public class DeviceTests
 {
     static FrmMain Main => App.Main;
+
+    public DeviceTests() { Assert.NotNull(Main); }
     static ClassMainDgv Dgv => App.Field<ClassMainDgv>(Main, "Dgv");
 
     static void Set(Control form, string field, string text) => form.Invoke(new Action(() => App.Field<Control>(form, field).Text = text));
@@ -148,12 +150,7 @@ public class DeviceTests
     public void InspectionDetailsShowTheStoredInspectionInTheReadOnlyProtocol()
     {
         DeviceInfo iron = AddDevice("Żelazko T2", "T2-EV4");
-        DataStorage dane = new DataStorage();
-        dane.AddOrEditField("POM_Norma", "N1");
-        dane.AddOrEditField("POM_NR_BADANIA", "1");
-        dane.AddOrEditField("POM_DataPomiaru2", DateTime.Today.ToString("yyyy-MM-dd"));
-        dane.AddOrEditField("POM_MW_RISO", "310");
-        Assert.True(new Measurements(iron.ID).AddMeasurement(ref dane));
+        AddInspection(iron, "310");
 
         App.Call(Main, "onButtonInspection_Click", App.Field<Control>(Main, "ButtonInspectionView"), EventArgs.Empty);
         try
@@ -171,5 +168,113 @@ public class DeviceTests
         {
             App.Call(Main, "onButtonDevice_Click", null, EventArgs.Empty);
         }
+    }
+
+    static void AddInspection(DeviceInfo device, string riso)
+    {
+        DataStorage dane = new DataStorage();
+        dane.AddOrEditField("POM_Norma", "N1");
+        dane.AddOrEditField("POM_NR_BADANIA", "1");
+        dane.AddOrEditField("POM_DataPomiaru2", DateTime.Today.ToString("yyyy-MM-dd"));
+        dane.AddOrEditField("POM_MW_RISO", riso);
+        Assert.True(new Measurements(device.ID).AddMeasurement(ref dane));
+    }
+
+    static DeviceInfo NewDevice(string department, string evNo)
+    {
+        var info = new DeviceInfo { nazwa = "Urządzenie " + evNo, NumerEwidencyjny = evNo, NumerSeryjny = "SN-" + evNo, ID_Wydzialu = department,
+            Norma = "N1", DataKolejnegoBadania = new DateTime(2027, 3, 5).ToShortDateString() };
+        Assert.True(Program.CompanyDatabase.AddDevice(info));
+        return Device(evNo);
+    }
+
+    static string NewDepartment(string name)
+    {
+        Assert.True(Program.CompanyDatabase.AddDepartment(name, "", "", "", "", "", "", true));
+        return Program.CompanyDatabase.GetDepartmentsTable(name, false).Rows[0]["WYDk_1_ID"].ToString();
+    }
+
+    // Deleting a department leaves its devices' inspections behind, so a key handed out again would give
+    // them to a new device.
+    [Fact]
+    public void DeviceKeysAreNotReusedAfterADelete()
+    {
+        DeviceInfo old = NewDevice(NewDepartment("Wydział T2-R1"), "T2-R1a");
+        AddInspection(old, "100");
+        Assert.True(Program.CompanyDatabase.DeleteDepartment(old.ID_Wydzialu));
+        DeviceInfo fresh = NewDevice("-1", "T2-R1b");
+        Assert.True(int.Parse(fresh.ID) > int.Parse(old.ID));
+        Assert.Empty(Inspections(fresh));
+        Program.CompanyDatabase.DeleteDevice(fresh.ID);
+    }
+
+    // The eleventh inspection moves the oldest one (SELECT TOP 1 … ORDER BY key) into the history file;
+    // numbering runs on over both.
+    [Fact]
+    public void TheOldestOfElevenInspectionsMovesToHistory()
+    {
+        DeviceInfo device = NewDevice("-1", "T2-R2");
+        for (int i = 1; i <= 11; i++) AddInspection(device, i.ToString());
+        Assert.Equal(10, new Measurements(device.ID).DeviceMeasurementsCount(device.ID));
+        // History rows come first in frmBadania's table.
+        Assert.Equal(Enumerable.Range(1, 11).Select(i => i.ToString()), Inspections(device).Select(r => r["POM_MW_RISO"].ToString()));
+        Assert.Equal("1", Inspections(device)[0]["POM_NR_BADANIA"].ToString());
+        Assert.Equal("11", Inspections(device)[10]["POM_NR_BADANIA"].ToString());
+        Program.CompanyDatabase.DeleteDevice(device.ID);
+    }
+
+    // Serial numbers from a meter and search texts match stored text whatever the case, Polish letters too.
+    [Fact]
+    public void TextMatchesWithoutRegardToCasePolishLettersToo()
+    {
+        DeviceInfo device = NewDevice("-1", "T2-ŻÓŁW");
+        Program.CompanyDatabase.InitDeviceIDConnection();
+        try { Assert.Equal(int.Parse(device.ID), Program.CompanyDatabase.GetDeviceID("sn-t2-żółw", "")); }
+        finally { Program.CompanyDatabase.CloseDeviceIdConnection(); }
+        string department = NewDepartment("Oddział ŁÓDŹ T2");
+        Assert.Equal(department, Program.CompanyDatabase.GetDepartmentsTable("łódź t2", false).Rows.Cast<DataRow>().Single()["WYDk_1_ID"].ToString());
+        Program.CompanyDatabase.DeleteDepartment(department);
+        Program.CompanyDatabase.DeleteDevice(device.ID);
+    }
+
+    // Keys come back as Int32 (the grid caches cast them), the next test date as a DateTime, and a
+    // department's enabled flag as "True"/"False" and 0 when off.
+    [Fact]
+    public void ValuesComeBackAsTheCodeCastsThem()
+    {
+        string department = NewDepartment("Wydział T2-R4");
+        DeviceInfo device = NewDevice(department, "T2-R4");
+        DataRow row = Program.CompanyDatabase.GetDevices().Select("NAZk_1_ID = " + device.ID).Single();
+        Assert.IsType<int>(row["NAZk_1_ID"]);
+        Assert.Equal(new DateTime(2027, 3, 5), row["NAZ_DataKolejnegoBadania"]);
+        Assert.Equal(new DateTime(2027, 3, 5).ToShortDateString(), device.DataKolejnegoBadania);
+        Assert.True(Program.CompanyDatabase.GetDepartment(department).Enabled);
+        Assert.True(Program.CompanyDatabase.ActivateDepartment(department, false));
+        Assert.False(Program.CompanyDatabase.GetDepartment(department).Enabled);
+        Assert.DoesNotContain(Program.CompanyDatabase.GetDepartmentsTable("*", true).Rows.Cast<DataRow>(), r => r["WYDk_1_ID"].ToString() == department);
+        Program.CompanyDatabase.DeleteDepartment(department);
+    }
+
+    // A new company database runs the whole upgrade chain, whose ALTERs mostly add columns that exist
+    // already (Jet's 0x80040E21 counts as done); every later open runs CREATE TABLE Settings and two
+    // ALTERs again. The companies file adds its column again on every open.
+    [Fact]
+    public void SchemaUpgradesRunOverExistingColumnsAndTables()
+    {
+        bool opened;
+        new CompaniesDatabase(out opened, Program.Settings.PathToDatabase);
+        Assert.True(opened);
+        string folder = Program.Settings.PathToDatabase + "T2-upgrade";
+        Assert.True(CompanyDatabase.TryCreateKatalogFirmy(folder));
+        try
+        {
+            for (int open = 0; open < 2; open++)
+            {
+                CompanyDatabase company = new CompanyDatabase("T2-upgrade", out opened);
+                Assert.True(opened);
+                Assert.Equal(Program.DB_Version, typeof(CompanyDatabase).GetMethod("GetDbVersion", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(company, null));
+            }
+        }
+        finally { System.IO.Directory.Delete(folder, true); }
     }
 }
