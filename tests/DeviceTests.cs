@@ -11,9 +11,9 @@ using Xunit;
 public class DeviceTests
 {
     static FrmMain Main => App.Main;
+    static ClassMainDgv Dgv => App.Field<ClassMainDgv>(Main, "Dgv");
 
     public DeviceTests() { Assert.NotNull(Main); }
-    static ClassMainDgv Dgv => App.Field<ClassMainDgv>(Main, "Dgv");
 
     static void Set(Control form, string field, string text) => form.Invoke(new Action(() => App.Field<Control>(form, field).Text = text));
 
@@ -24,7 +24,7 @@ public class DeviceTests
         return Program.CompanyDatabase.GetDeviceInfo(id, out info) ? info : null;
     }
 
-    // Selects the grid rows of the given devices; the current row is the lowest of them.
+    // Selects the grid rows of the given devices; the current row is the one furthest down.
     static void Select(params DeviceInfo[] devices) => App.Ui(() =>
     {
         var rows = devices.Select(d => Dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["NAZk_1_ID"].Value.ToString() == d.ID)).OrderBy(r => r.Index).ToList();
