@@ -602,7 +602,7 @@ namespace PAT
                     {
                         // The department picked in the dialog becomes the filter, and the company
                         // label shows its text.
-                        Program.MainForm.ComboBoxDepartments.SelectedValue = frmWydzial.selectedClient;                        
+                        Program.MainForm.ComboBoxDepartments.SelectedValue = int.Parse(frmWydzial.selectedClient);                        
 
                         this.SetLabelCompanyName(Program.MainForm.ComboBoxDepartments.Text);
                     }

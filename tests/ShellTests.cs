@@ -1,0 +1,181 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using PAT;
+using PAT.Dane;
+using Xunit;
+
+// Jobs 2, 3, 4 and 6 through the main window's handlers and the dialogs they open.
+public class ShellTests
+{
+    static readonly string Uid = DateTime.Now.Ticks.ToString("x");
+
+    static T Ctl<T>(object form, string name) { return App.Field<T>(form, name); }
+
+    static ClassMainDgv Dgv { get { return Ctl<ClassMainDgv>(App.Main, "Dgv"); } }
+
+    static void Text(Form form, string box, string text)
+    {
+        form.Invoke(new Action(() => Ctl<Control>(form, box).Text = text));
+    }
+
+    /// <summary>Selects the grid row whose column holds the value.</summary>
+    static void SelectRow(Form form, DataGridView grid, string column, string value)
+    {
+        form.Invoke(new Action(() =>
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
+            VisualConfigurator.SelectCellInDataGridView(grid, row.Index, column);
+        }));
+    }
+
+    [Fact]
+    public void LogOutLocksTheWindowAndOnlyTheRightPasswordLogsBackIn()
+    {
+        FrmMain main = App.Main;
+        App.Call(main, "onButtonLogout_Click", null, EventArgs.Empty);
+        Assert.False(Program.AdminAccoount.LoggedIn);
+        Assert.Equal(new[] { "tabMainMenu", "tabLogowanie" }, RibbonTabsOf(main));
+        Assert.False(App.Ui(() => Dgv.Enabled || Ctl<Control>(main, "PanelFindDevices").Enabled));
+
+        App.Ui(() => { main.comboBoxUsername.SelectedIndex = 0; Ctl<TextBox>(main, "textBoxPassword").Text = "wrong"; });
+        IAsyncResult login = App.Begin(main, "onButtonLogin_Click", null, EventArgs.Empty);
+        Assert.Contains(Program.Lang.ReadString("Other", "LoginNoAcces", ""), App.AnswerMessageBox());
+        App.End(main, login);
+        Assert.False(Program.AdminAccoount.LoggedIn);
+
+        App.Ui(() => Ctl<TextBox>(main, "textBoxPassword").Text = "");
+        App.Call(main, "onButtonLogin_Click", null, EventArgs.Empty);
+        Assert.Equal("Administrator", Program.AdminAccoount.LoggedUser);
+        Assert.Equal(new[] { "tabMainMenu", "tabBaza", "tabNarzedzia", "tabLogowanie" }, RibbonTabsOf(main));
+        Assert.True(App.Ui(() => Dgv.Enabled && Ctl<Control>(main, "PanelFindDevices").Enabled));
+    }
+
+    static string[] RibbonTabsOf(FrmMain main)
+    {
+        return App.Ui(() => Ctl<Control>(main, "ribbonControl").Controls.Cast<Control>().Select(c => c.Name).ToArray());
+    }
+
+    [Fact]
+    public void CompaniesAreAddedEditedChosenAndDeleted()
+    {
+        FrmMain main = App.Main;
+        string demoId = Program.CompanyID, name = "T1 Firma " + Uid;
+
+        // Add, then edit the new company (the dialog selects it as the last row).
+        IAsyncResult open = App.Begin(main, "onButtonOpen_Click", null, EventArgs.Empty);
+        FrmFirma companies = App.WaitForm<FrmFirma>();
+        IAsyncResult add = App.Begin(companies, "DodajFirme_Click", null, EventArgs.Empty);
+        FrmDodajFirma form = App.WaitForm<FrmDodajFirma>();
+        Text(form, "GlassTextBoxNazwa", name);
+        Text(form, "GlassTextBoxMiasto", "Łódź");
+        App.Call(form, "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(companies, add);
+        DataRow row = Program.CompaniesDatabase.GetCompaniesTable("*").Select().Single(r => (string)r["FIR_Nazwa"] == name);
+        string id = row["FIRk_1_ID"].ToString();
+        Assert.Equal("Łódź", row["FIR_Miasto"]);
+
+        IAsyncResult edit = App.Begin(companies, "EdytujFirme_Click", null, EventArgs.Empty);
+        form = App.WaitForm<FrmDodajFirma>();
+        Assert.Equal("Łódź", App.Ui(() => Ctl<TextBox>(form, "GlassTextBoxMiasto").Text));
+        Text(form, "GlassTextBoxUlica", "Piotrkowska 1");
+        App.Call(form, "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(companies, edit);
+        Assert.Equal("Piotrkowska 1", Program.CompaniesDatabase.GetCompaniesTable("*").Select().Single(r => r["FIRk_1_ID"].ToString() == id)["FIR_Ulica"]);
+
+        // Choose it: the main window opens its database.
+        App.Call(companies, "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(main, open);
+        Assert.Equal(id, Program.CompanyID);
+        Assert.Equal(name, Program.CompaniesDatabase.GetActualCompanyInformations().Name);
+        Assert.Empty(Dgv.DeviceCache.AssociationList);
+
+        // Back to the demo company; then the new one is deleted.
+        ChooseCompany(main, demoId, false);
+        Assert.Equal(demoId, Program.CompanyID);
+        ChooseCompany(main, id, true);
+        Assert.DoesNotContain(Program.CompaniesDatabase.GetCompaniesTable("*").Select(), r => r["FIRk_1_ID"].ToString() == id);
+        Assert.False(System.IO.Directory.Exists(Program.Settings.PathToDatabase + id));
+        Assert.Equal(demoId, Program.CompanyID);
+    }
+
+    static void ChooseCompany(FrmMain main, string id, bool delete)
+    {
+        IAsyncResult open = App.Begin(main, "onButtonOpen_Click", null, EventArgs.Empty);
+        FrmFirma companies = App.WaitForm<FrmFirma>();
+        SelectRow(companies, Ctl<DataGridView>(companies, "GlassDataGridViewFirmy"), "FIRk_1_ID", id);
+        if (delete)
+        {
+            IAsyncResult started = App.Begin(companies, "UsunFirme_Click", null, EventArgs.Empty);
+            App.AnswerMessageBox(DialogResult.Yes);
+            App.End(companies, started);
+        }
+        App.Call(companies, delete ? "GlassButtonCancel_Click" : "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(main, open);
+    }
+
+    static int AddDevice(string name, string serial, string inventory, int days, string department = "-1", string hidden = "False", string norm = "N1")
+    {
+        var device = new DeviceInfo { nazwa = name, NumerSeryjny = serial, NumerEwidencyjny = inventory, ID_Wydzialu = department,
+            DataKolejnegoBadania = DateTime.Today.AddDays(days).ToShortDateString(), DeviceIsHidden = hidden, Norma = norm };
+        Assert.True(Program.CompanyDatabase.AddDevice(device));
+        Program.CompanyDatabase.InitDeviceIDConnection();
+        try { return Program.CompanyDatabase.GetDeviceID(serial); }
+        finally { Program.CompanyDatabase.CloseDeviceIdConnection(); }
+    }
+
+    static ComboBox Departments { get { return App.Main.ComboBoxDepartments; } }
+
+    [Fact]
+    public void DepartmentsAreAddedEditedPickedAsFilterAndDeleted()
+    {
+        FrmMain main = App.Main;
+        string name = "T1 Dział " + Uid;
+        IAsyncResult open = App.Begin(main, "onButtonDepartments_Click", null, EventArgs.Empty);
+        FrmWydzial list = App.WaitForm<FrmWydzial>();
+        IAsyncResult add = App.Begin(list, "ButtonAdd_Click", null, EventArgs.Empty);
+        FrmDodajWydzial form = App.WaitForm<FrmDodajWydzial>();
+        Text(form, "GlassTextBoxNazwa", "T1 new");
+        App.Call(form, "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(list, add);
+        DataGridView grid = Ctl<DataGridView>(list, "DgvWydzial");
+        string id = App.Ui(() => grid.Rows.Cast<DataGridViewRow>().Last(r => r.Cells["WYD_Nazwa"].Value.ToString() == "T1 new").Cells["WYDk_1_ID"].Value.ToString());
+
+        SelectRow(list, grid, "WYDk_1_ID", id);
+        IAsyncResult edit = App.Begin(list, "ButtonEdit_Click", null, EventArgs.Empty);
+        form = App.WaitForm<FrmDodajWydzial>();
+        Assert.Equal("T1 new", App.Ui(() => Ctl<TextBox>(form, "GlassTextBoxNazwa").Text));
+        Text(form, "GlassTextBoxNazwa", name);
+        Text(form, "textBoxID", "W7");
+        App.Call(form, "GlassButtonOK_Click", null, EventArgs.Empty);
+        App.End(list, edit);
+        Department department = Program.CompanyDatabase.GetDepartment(id);
+        Assert.Equal(name + "|W7", department.Name + "|" + department.DepartmentID);
+
+        // Picked in the list (double click), it filters the main window's devices.
+        int inside = AddDevice("T1 in " + Uid, "T1D1" + Uid, "", 30, id), outside = AddDevice("T1 out " + Uid, "T1D2" + Uid, "", 30);
+        int rowIndex = App.Ui(() => grid.CurrentRow.Index);
+        App.Call(list, "DgvWydzial_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, rowIndex));
+        App.End(main, open);
+        Assert.Equal(name, App.Ui(() => Departments.Text));
+        Assert.Equal(new[] { inside }, Dgv.DeviceCache.AssociationList);
+
+        // Deleting it takes its devices with it.
+        open = App.Begin(main, "onButtonDepartments_Click", null, EventArgs.Empty);
+        list = App.WaitForm<FrmWydzial>();
+        SelectRow(list, Ctl<DataGridView>(list, "DgvWydzial"), "WYDk_1_ID", id);
+        IAsyncResult delete = App.Begin(list, "ButtonDelete_Click", null, EventArgs.Empty);
+        Assert.Contains(name, App.AnswerMessageBox(DialogResult.Yes));
+        App.End(list, delete);
+        App.Call(list, "ribbonButtonClose_Click", null, EventArgs.Empty);
+        App.End(main, open);
+        Assert.Null(Program.CompanyDatabase.GetDepartment(id));
+        DeviceInfo gone;
+        Program.CompanyDatabase.GetDeviceInfo(inside.ToString(), out gone);
+        Assert.NotEqual(inside.ToString(), gone == null ? "" : gone.ID);
+        App.Ui(() => Departments.SelectedIndex = 0);
+        App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
+        Assert.Contains(outside, Dgv.DeviceCache.AssociationList);
+    }
+}
