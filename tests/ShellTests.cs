@@ -178,4 +178,87 @@ public class ShellTests
         App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
         Assert.Contains(outside, Dgv.DeviceCache.AssociationList);
     }
+
+    // Three devices of this run and one inspection each, made once through the program's own data classes:
+    // 1 upcoming (in 3 days), passed; 2 overdue, failed (broken); 3 hidden, due in 100 days, in a department.
+    static int[] devices;
+    static string department;
+
+    static int[] Devices
+    {
+        get
+        {
+            lock (Uid)
+            {
+                if (devices != null) return devices;
+                Assert.True(Program.CompanyDatabase.AddDepartment("T1 Rules " + Uid, "", "", "", "", "", "", true));
+                department = Program.CompanyDatabase.GetDepartmentsTable("*", true).Select().Last(r => (string)r["WYD_Nazwa"] == "T1 Rules " + Uid)["WYDk_1_ID"].ToString();
+                devices = new[] { AddDevice("Wiertarka ŁÓDŹ " + Uid, "S1" + Uid, "EW/" + Uid + "/1", 3), AddDevice("Szlifierka " + Uid, "S2" + Uid, "EW-" + Uid + "-2", -5),
+                    AddDevice("Piła " + Uid, "S3" + Uid, "EW" + Uid + "3", 100, department, "True") };
+                AddInspection(devices[0], "Nowak Łukasz", -10, "True");
+                AddInspection(devices[1], "Kowalski", -400, "False");
+                AddInspection(devices[2], "Nowak", -20, "True");
+                App.Ui(() => { Dgv.LastMeasurementCache.Reinitialize(); App.Call(App.Main, "LoadDepartmentsListToCombobox"); });
+                return devices;
+            }
+        }
+    }
+
+    static void AddInspection(int device, string inspector, int days, string result)
+    {
+        var data = new DataStorage();
+        foreach (var f in new[] { "POM_Norma=N1", "POM_NR_BADANIA=", "POM_DataPomiaru2=" + DateTime.Today.AddDays(days).ToString("yyyy-MM-dd"),
+            "POM_CzasPomiaru2=10:00", "POM_POMIAROWIEC=" + inspector, "POM_TF_TUZWP=" + result })
+            data.AddField(f.Split('=')[0], f.Split('=')[1]);
+        Assert.True(new Measurements(device.ToString()).AddMeasurement(ref data));
+    }
+
+    /// <summary>Sets the search fields ("Control=value", dates as days from today, combos as an index or value,
+    /// a bare name ticks a box), presses the view's search and returns which of this run's devices (1-3) were found.</summary>
+    static string Search(string settings, bool inspections = false)
+    {
+        FrmMain main = App.Main;
+        int[] ours = Devices;
+        string found = App.Ui(() =>
+        {
+            foreach (string setting in string.Format(settings, Uid).Split(';'))
+            {
+                string[] nv = setting.Split('=');
+                object c = Ctl<object>(main, nv[0]);
+                if (c is CheckBox) ((CheckBox)c).Checked = true;
+                else if (c is DateTimePicker) ((DateTimePicker)c).Value = DateTime.Today.AddDays(int.Parse(nv[1]));
+                else if (c is ComboBox && nv[1] == "department") ((ComboBox)c).SelectedValue = int.Parse(department);
+                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = int.Parse(nv[1]);
+                else ((Control)c).Text = nv[1];
+            }
+            App.Call(main, inspections ? "onButtonFindInspection_Click" : "onButtonSearch_Click", null, EventArgs.Empty);
+            var cache = inspections ? (DataCacheHandler)Dgv.InspectionCache : Dgv.DeviceCache;
+            var ids = inspections ? Enumerable.Range(0, cache.AssociationList.Count).Select(i => int.Parse(cache.ValueNeed("NAZ_ID", i))) : cache.AssociationList;
+            string result = string.Concat(ids.Where(ours.Contains).Select(id => Array.IndexOf(ours, id) + 1).OrderBy(n => n));
+            foreach (string setting in settings.Split(';'))
+            {
+                object c = Ctl<object>(main, setting.Split('=')[0]);
+                if (c is CheckBox) ((CheckBox)c).Checked = false;
+                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = 0;
+                else if (!(c is DateTimePicker)) ((Control)c).Text = "";
+            }
+            return result;
+        });
+        return found;
+    }
+
+    [Theory]
+    [InlineData("TextboxName=łódź {0}", "1")]   // LIKE ignores case, Polish letters too
+    [InlineData("TextboxEN=ew/{0}/", "12")]     // '/' and '-' in an inventory number match either
+    [InlineData("TextboxSN=s2{0}", "2")]
+    [InlineData("TextboxName={0};CheckOverdue", "2")]
+    [InlineData("TextboxName={0};CheckUpcoming", "1")]
+    [InlineData("CheckShowHidden;CheckSearchByDate;NextTestStartDate=50;NextTestEndDate=150", "3")]
+    [InlineData("TextboxName={0};CheckShowHidden", "123")]
+    [InlineData("TextboxName={0};CheckOnlyBroken", "2")]
+    [InlineData("ComboBoxDepartments=department;CheckShowHidden", "3")]
+    public void DeviceSearchConditions(string settings, string found)
+    {
+        Assert.Equal(found, Search(settings));
+    }
 }
