@@ -261,4 +261,19 @@ public class ShellTests
     {
         Assert.Equal(found, Search(settings));
     }
+
+    [Theory]
+    [InlineData("TextboxCheckedBy=łUKASZ", "1")]
+    [InlineData("ComboboxTestResult=2", "2")]   // (-) failed
+    [InlineData("CheckTestDate;TestStartDate=-30;TestEndDate=-5", "13")]
+    [InlineData("TextboxName2=wiertarka łódź {0}", "1")]
+    [InlineData("TextboxType=s2{0}", "2")]
+    [InlineData("CheckNextTestDate;NextTestStartDate2=0;NextTestEndDate2=10", "1")]
+    [InlineData("ComboboxDepartments2=department", "3")]
+    public void InspectionSearchConditions(string settings, string found)
+    {
+        App.Call(App.Main, "ButtonInspectionClick");
+        try { Assert.Equal(found, Search(settings, true)); }
+        finally { App.Call(App.Main, "ButtonDeviceViewClick"); }
+    }
 }
