@@ -158,7 +158,7 @@ public class ShellTests
         int rowIndex = App.Ui(() => grid.CurrentRow.Index);
         App.Call(list, "DgvWydzial_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, rowIndex));
         App.End(main, open);
-        Assert.Equal(name, App.Ui(() => Departments.Text));
+        Assert.Equal(name, App.Ui(() => Departments.Text + (main.Enabled ? "" : " (main window left disabled)")));
         Assert.Equal(new[] { inside }, Dgv.DeviceCache.AssociationList);
 
         // Deleting it takes its devices with it.
@@ -170,6 +170,7 @@ public class ShellTests
         App.End(list, delete);
         App.Call(list, "ribbonButtonClose_Click", null, EventArgs.Empty);
         App.End(main, open);
+        Assert.True(App.Ui(() => main.Enabled));
         Assert.Null(Program.CompanyDatabase.GetDepartment(id));
         DeviceInfo gone;
         Program.CompanyDatabase.GetDeviceInfo(inside.ToString(), out gone);
@@ -275,5 +276,51 @@ public class ShellTests
         App.Call(App.Main, "ButtonInspectionClick");
         try { Assert.Equal(found, Search(settings, true)); }
         finally { App.Call(App.Main, "ButtonDeviceViewClick"); }
+    }
+
+    [Fact]
+    public void DevicesAndInspectionsAreFoundSortedAndTheGridColumnsSetUp()
+    {
+        FrmMain main = App.Main;
+        int[] ours = Devices;
+        // Devices by name, due soonest first; a header click sorts by its column, a second one reverses it.
+        App.Ui(() => Ctl<Control>(main, "TextboxName").Text = Uid);
+        App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
+        Assert.Equal(new[] { ours[1], ours[0] }, Dgv.DeviceCache.AssociationList);
+        var header = new DataGridViewCellMouseEventArgs(App.Ui(() => Dgv.Columns["NAZ_NumerSeryjny"].Index), -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        App.Call(main, "onDgv_CellMouseClick", Dgv, header);
+        Assert.Equal(new[] { ours[0], ours[1] }, Dgv.DeviceCache.AssociationList);
+        App.Call(main, "onDgv_CellMouseClick", Dgv, header);
+        Assert.Equal(new[] { ours[1], ours[0] }, Dgv.DeviceCache.AssociationList);
+        App.Ui(() => Ctl<Control>(main, "TextboxName").Text = "");
+
+        // Inspections in their own view.
+        App.Call(main, "ButtonInspectionClick");
+        try { Assert.Equal("13", Search("TextboxCheckedBy=nowak", true)); }
+        finally { App.Call(main, "ButtonDeviceViewClick"); }
+
+        // Column setup: hide "Uwagi" and move it up one; then the defaults bring it back.
+        IAsyncResult setup = App.Begin(main, "onButtonTableSetup_Click", null, EventArgs.Empty);
+        FrmDataGridViewConfig config = App.WaitForm<FrmDataGridViewConfig>();
+        config.Invoke(new Action(() =>
+        {
+            var list = Ctl<CheckedListBox>(config, "checkedListBox1");
+            var keys = Ctl<System.Collections.Generic.Dictionary<string, string>>(config, "dict");
+            list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(t => keys[t] == "NAZ_Uwagi");
+            list.SetItemChecked(list.SelectedIndex, false);
+        }));
+        App.Call(config, "ribbonButton2_Click", null, EventArgs.Empty);
+        App.Call(config, "ribbonButtonOk_Click", null, EventArgs.Empty);
+        App.End(main, setup);
+        Assert.False(App.Ui(() => Dgv.Columns["NAZ_Uwagi"].Visible));
+        Assert.True(App.Ui(() => Dgv.Columns["NAZ_Uwagi"].Index < Dgv.Columns["NAZ_Nadzorujacy"].Index));
+
+        setup = App.Begin(main, "onButtonTableSetup_Click", null, EventArgs.Empty);
+        config = App.WaitForm<FrmDataGridViewConfig>();
+        App.Call(config, "ribbonButtonDefault_Click", null, EventArgs.Empty);
+        App.Call(config, "ribbonButtonOk_Click", null, EventArgs.Empty);
+        App.End(main, setup);
+        Assert.True(App.Ui(() => Dgv.Columns["NAZ_Uwagi"].Visible && Dgv.Columns["NAZ_Uwagi"].Index > Dgv.Columns["NAZ_Nadzorujacy"].Index));
+        Assert.True(App.Ui(() => main.Enabled));   // the dialog closed itself without leaving its owner disabled
     }
 }

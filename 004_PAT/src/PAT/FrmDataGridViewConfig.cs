@@ -34,6 +34,7 @@ namespace PAT
         }
         private void ribbonButton1_Click(object sender, EventArgs e)
         {
+            this.Close();
             this.Dispose();
         }
 
@@ -53,6 +54,7 @@ namespace PAT
             if (OneOrMoreItemIsChecked())
             {
                 AcceptSettings();
+                this.Close();
                 this.Dispose();
             }
         }

@@ -131,8 +131,8 @@ namespace PAT
 
         private void CloseForm()
         {
-            this.Dispose();
             this.Close();
+            this.Dispose();
         }
         
         private void ButtonDelete_Click(object sender, EventArgs e)
@@ -261,8 +261,8 @@ namespace PAT
                 String id = DgvWydzial.Rows[e.RowIndex].Cells["WYDk_1_ID"].Value.ToString();
                 // selectedClient stays null unless a row with a non-empty id is double-clicked.
                 if (!string.IsNullOrEmpty(id)) selectedClient = id;
-                this.Dispose();
                 this.Close();
+                this.Dispose();
             }
         }
 	}
