@@ -115,17 +115,15 @@ public class ShellTests
         App.End(main, open);
     }
 
-    static int AddDevice(string name, string serial, string inventory, int days, string department = "-1", string hidden = "False", string norm = "N1")
+    static int AddDevice(string name, string serial, string inventory, int days, string department = "-1", string hidden = "False")
     {
         var device = new DeviceInfo { nazwa = name, NumerSeryjny = serial, NumerEwidencyjny = inventory, ID_Wydzialu = department,
-            DataKolejnegoBadania = DateTime.Today.AddDays(days).ToShortDateString(), DeviceIsHidden = hidden, Norma = norm };
+            DataKolejnegoBadania = DateTime.Today.AddDays(days).ToShortDateString(), DeviceIsHidden = hidden, Norma = "N1" };
         Assert.True(Program.CompanyDatabase.AddDevice(device));
         Program.CompanyDatabase.InitDeviceIDConnection();
         try { return Program.CompanyDatabase.GetDeviceID(serial); }
         finally { Program.CompanyDatabase.CloseDeviceIdConnection(); }
     }
-
-    static ComboBox Departments { get { return App.Main.ComboBoxDepartments; } }
 
     [Fact]
     public void DepartmentsAreAddedEditedPickedAsFilterAndDeleted()
@@ -158,7 +156,7 @@ public class ShellTests
         int rowIndex = App.Ui(() => grid.CurrentRow.Index);
         App.Call(list, "DgvWydzial_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, rowIndex));
         App.End(main, open);
-        Assert.Equal(name, App.Ui(() => Departments.Text + (main.Enabled ? "" : " (main window left disabled)")));
+        Assert.Equal(name, App.Ui(() => main.ComboBoxDepartments.Text + (main.Enabled ? "" : " (main window left disabled)")));
         Assert.Equal(new[] { inside }, Dgv.DeviceCache.AssociationList);
 
         // Deleting it takes its devices with it.
@@ -175,7 +173,7 @@ public class ShellTests
         DeviceInfo gone;
         Program.CompanyDatabase.GetDeviceInfo(inside.ToString(), out gone);
         Assert.NotEqual(inside.ToString(), gone == null ? "" : gone.ID);
-        App.Ui(() => Departments.SelectedIndex = 0);
+        App.Ui(() => main.ComboBoxDepartments.SelectedIndex = 0);
         App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
         Assert.Contains(outside, Dgv.DeviceCache.AssociationList);
     }
