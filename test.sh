@@ -10,15 +10,19 @@ out=tests/bin/Release/net48
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 mkdir -p stubs/metrel-meter/bin && gcc -shared -fPIC -O2 -o stubs/metrel-meter/bin/ptyshim.so stubs/metrel-meter/ptyshim.c -ldl
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/metrel-meter/bin/ptyshim.so"  # lets Mono open the meter stand-in's pty
-rm -f tests/bin/results.xml
-timeout -s KILL 2400 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" -parallel none -noshadow -appdomains denied -xml tests/bin/results.xml "$@" &
-run=$!
-# The program's UI thread can keep Mono from exiting once the results are written: then end it.
-while kill -0 $run 2>/dev/null; do
-  if [ -s tests/bin/results.xml ]; then sleep 15; pkill -KILL -f "$out/xunit.console.exe" || true; break; fi
-  sleep 1
+# A second try only when Mono itself died before writing any result (its X11 layer rarely crashes).
+for try in 1 2; do
+  rm -f tests/bin/results.xml
+  timeout -s KILL 2400 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" -parallel none -noshadow -appdomains denied -xml tests/bin/results.xml "$@" &
+  run=$!
+  # The program's UI thread can keep Mono from exiting once the results are written: then end it.
+  while kill -0 $run 2>/dev/null; do
+    if [ -s tests/bin/results.xml ]; then sleep 15; pkill -KILL -f "$out/xunit.console.exe" || true; break; fi
+    sleep 1
+  done
+  wait $run || true
+  [ -s tests/bin/results.xml ] && break
 done
-wait $run || true
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse("tests/bin/results.xml").getroot().find("assembly")
