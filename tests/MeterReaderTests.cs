@@ -12,7 +12,7 @@ using Xunit;
 // preload shim (test.sh sets LD_PRELOAD).
 public class MeterReaderTests
 {
-    sealed class FakeMeter : IDisposable
+    internal sealed class FakeMeter : IDisposable
     {
         readonly Process proc;
         public readonly string Port;

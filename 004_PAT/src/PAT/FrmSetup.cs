@@ -64,6 +64,7 @@ namespace PAT
             }
 
             loadFromXlsButton.Visible = true;
+            importFromCsvButton.Visible = true;
         }
 
         private void ButtonOK_Click(object sender, EventArgs e)

@@ -648,7 +648,7 @@ namespace PAT.Dane
 
             
             
-            if (!int.TryParse(dgv.CurrentRow.Cells["NAZ_ID"].Value.ToString(), out res))
+            if (!int.TryParse(Convert.ToString(dgv.CurrentRow.Cells["NAZ_ID"].Value), out res))
             {
                 res = -100;
             }
