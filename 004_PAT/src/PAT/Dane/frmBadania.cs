@@ -622,7 +622,7 @@ namespace PAT.Dane
             {
                 // Only the last row decides whether the history and sticker buttons are enabled. A
                 // negative marker ID or a non-numeric ID (set to -100) disables them.
-                if (!int.TryParse(dgv.Rows[dgv.Rows.Count - 1].Cells["NAZ_ID"].Value.ToString(), out res))
+                if (!int.TryParse(Convert.ToString(dgv.Rows[dgv.Rows.Count - 1].Cells["NAZ_ID"].Value), out res))
                 {
                     res = -100;
                 }
@@ -647,7 +647,7 @@ namespace PAT.Dane
 
             
             
-            if (!int.TryParse(dgv.CurrentRow.Cells["NAZ_ID"].Value.ToString(), out res))
+            if (!int.TryParse(Convert.ToString(dgv.CurrentRow.Cells["NAZ_ID"].Value), out res))
             {
                 res = -100;
             }
