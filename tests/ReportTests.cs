@@ -5,6 +5,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.Serialization;
 using Microsoft.Reporting.WinForms;
 using mRibbon;
 using PAT;
@@ -89,6 +91,60 @@ public class ReportTests
         Assert.Contains(Program.Lang.ReadString("Raporty", "N1default", "!!!"), Print(main, "onButtonPrintProtocols_Click"));
     }
 
+    [Fact]
+    public void AProtocolIsRdl2005HoldingTheInspectionsValuesAndInDemoModeTheDemoStamp()
+    {
+        int id = Devices("RptRdl", 1, "N1", "8.5")[0];
+        XNamespace rd = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition";
+        foreach (bool demo in new[] { true, false })
+        {
+            byte[] rdl = App.Ui(() =>
+            {
+                Measurements m = new Measurements(id.ToString());
+                return SingleReportGenerator.Generate(demo, false, false, true, m.Table.Rows[m.Table.Rows.Count - 1], m.Device, "W", "Z").ToArray();
+            });
+            // Every element read back belongs to the model, whose root is the RDL 2005 Report with its required Body and Width.
+            XmlSerializer serializer = new XmlSerializer(typeof(Rdl.Report));
+            List<string> unknown = new List<string>();
+            serializer.UnknownNode += (o, e) => unknown.Add(e.Name);
+            Rdl.Report report = (Rdl.Report)serializer.Deserialize(new MemoryStream(rdl));
+            Assert.Empty(unknown);
+            Assert.Contains(Rdl.ItemsChoiceType37.Width, report.ItemsElementName);
+            Rdl.BodyType body = (Rdl.BodyType)report.Items[Array.IndexOf(report.ItemsElementName, Rdl.ItemsChoiceType37.Body)];
+            Assert.Contains(Rdl.ItemsChoiceType30.ReportItems, body.ItemsElementName);
+            Assert.Contains(Rdl.ItemsChoiceType30.Height, body.ItemsElementName);
+
+            XDocument doc = XDocument.Load(new MemoryStream(rdl));
+            Assert.Equal(rd, doc.Root.Name.Namespace);
+            List<string> values = doc.Descendants(rd + "Textbox").Select(t => (string)t.Element(rd + "Value")).ToList();
+            foreach (string value in new[] { "RptRdl1", "SNRptRdl1", "8.5", "InspRptRdl" })
+                Assert.Contains(value, values);
+
+            // Demo mode stamps the body with the embedded DEMO.png.
+            XElement image = doc.Descendants(rd + "EmbeddedImage").SingleOrDefault(e => (string)e.Attribute("Name") == "demo");
+            Assert.Equal(demo, image != null);
+            Assert.Equal(demo, doc.Descendants(rd + "BackgroundImage").Any(b => (string)b.Element(rd + "Value") == "demo"));
+            if (demo)
+                using (Stream png = typeof(Program).Assembly.GetManifestResourceStream(typeof(Program).Assembly.GetManifestResourceNames().Single(n => n.Contains("DEMO.png"))))
+                using (MemoryStream bytes = new MemoryStream())
+                {
+                    png.CopyTo(bytes);
+                    Assert.Equal(bytes.ToArray(), Convert.FromBase64String((string)image.Element(rd + "ImageData")));
+                }
+        }
+    }
+
+    [Fact]
+    public void ProtocolsOfSeveralDevicesSkipThoseWithoutInspectionsAndWithNoneTellTheUser()
+    {
+        Devices("RptNone", 2, "N1", null);
+        IAsyncResult started = App.Begin(App.Main, "onButtonPrintProtocols_Click", null, EventArgs.Empty);
+        Assert.Contains(Program.Lang.ReadString("FrmPrint", "BladRaportu", "!!!"), App.AnswerMessageBox());
+        FrmPrint print = App.WaitForm<FrmPrint>();
+        print.Invoke(new Action(print.Close));
+        App.End(App.Main, started);
+    }
+
     static void SetTitle(string norm, string title)
     {
         FrmMain main = App.Main;
@@ -143,7 +199,7 @@ public class ReportTests
             App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
             DataGridView dgv = App.Field<DataGridView>(main, "Dgv");
             int[] ids = Enumerable.Range(0, dgv.Rows.Count).Select(i => int.Parse(dgv.Rows[i].Cells["NAZk_1_ID"].Value.ToString())).ToArray();
-            foreach (int id in ids)
+            foreach (int id in riso == null ? new int[0] : ids)
             {
                 DataStorage dane = new DataStorage();
                 dane.AddField("POM_Norma", norm);
