@@ -388,6 +388,8 @@ public class SettingsTests
         string due = AddDevice("T6 due kettle", 2, "Jan Nowak <t6boss@firma.pl>");
         string dueToo = AddDevice("T6 due drill", -3);
         string far = AddDevice("T6 far saw", 60);
+        // The count the window started with has come in (a user is never this quick); a second run would be refused.
+        App.Until(() => !F<System.ComponentModel.BackgroundWorker>(main, "bMailChecker").IsBusy);
         using (SmtpSink sink = new SmtpSink())
         {
             new ConnectionSettings { ServerPort = sink.Port }.SaveSettingsToXML();
