@@ -478,7 +478,7 @@ namespace PAT
                 {
                     result.AddTextLine(row.Cells["LastMeasurementDate"].Value.ToString().Trim());
 
-                    switch (row.Cells["LastMeasurementDate"].Value.ToString().Trim())
+                    switch (row.Cells["LastMeasurementResult"].Value as string)
                     {
                         case "+":
                                result.AddTextLine(Program.Lang.ReadString("FrmProtocol", "labelFinalResultTextOK", string.Empty));
@@ -804,7 +804,7 @@ namespace PAT
                             if (row.Cells["LastMeasurementDate"].Value != null)
                             {
                                 bcode.LastMeasurementDate = row.Cells["LastMeasurementDate"].Value.ToString().Trim();
-                                switch (bcode.LastMeasurementDate)
+                                switch (row.Cells["LastMeasurementResult"].Value as string)
                                 {
                                     case "+":
                                         bcode.TestResult = Program.Lang.ReadString("FrmProtocol", "labelFinalResultTextOK", string.Empty);

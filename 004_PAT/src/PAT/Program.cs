@@ -78,14 +78,15 @@ namespace PAT
         }
 
         /// <summary>
-        /// A logo in the user data folder overrides the one shipped with the program.
+        /// A logo in the user data folder overrides the one shipped with the program. The path has
+        /// the system's separators, because image loading (libgdiplus on Mono) takes it as it is.
         /// </summary>
         public static string GetLogoPath()
         {
-            string fld = UserDirectory + @"\Data\logo.bmp";
+            string fld = (UserDirectory + @"\Data\logo.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             if (System.IO.File.Exists(fld))
                 return fld;
-            else return WorkingDirectory + @"\Data\images\logo.bmp";
+            else return (WorkingDirectory + @"\Data\images\logo.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -93,10 +94,10 @@ namespace PAT
         /// </summary>
         public static string GetBWLogoPath()
         {
-            string fld = UserDirectory + @"\Data\logo_bw.bmp";
+            string fld = (UserDirectory + @"\Data\logo_bw.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             if (System.IO.File.Exists(fld))
                 return fld;
-            else return WorkingDirectory + @"\Data\images\logo_bw.bmp";
+            else return (WorkingDirectory + @"\Data\images\logo_bw.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         [STAThread]
