@@ -30,7 +30,7 @@ public class PrintingTests
         {
             for (int i = 0; i < devices.Length; i++)
             {
-                var device = new DeviceInfo { nazwa = name + (i + 1), NumerSeryjny = "SN" + (i + 1) + name, NumerEwidencyjny = "EN" + (i + 1), ID_Wydzialu = "0", BarCode = devices[i].BarCode ?? "", DataKolejnegoBadania = "2030-01-01", Norma = "N1" };
+                var device = new DeviceInfo { nazwa = name + (i + 1), NumerSeryjny = "SN" + (i + 1) + name, NumerEwidencyjny = "EN" + (i + 1), ID_Wydzialu = "-1", BarCode = devices[i].BarCode ?? "", DataKolejnegoBadania = "2030-01-01", Norma = "N1" };
                 Assert.True(Program.CompanyDatabase.AddDevice(device));
                 ids.Add(Program.CompanyDatabase.GetLastAddedDeviceID().ToString());
                 if (devices[i].Result == null) continue;

@@ -103,8 +103,8 @@ namespace PAT.Mail
             {
                 DialogResult = DialogResult.OK;
                 connectionSettings.SaveSettingsToXML();
-                Dispose();
                 Close();
+                Dispose();
             }
             else
             {
@@ -127,8 +127,8 @@ namespace PAT.Mail
             else
             {
                 DialogResult = DialogResult.Cancel;
-                Dispose();
                 Close();
+                Dispose();
             }
         }
 
