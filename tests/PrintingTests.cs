@@ -104,16 +104,25 @@ public class PrintingTests
         number.Invoke(new Action(() => App.Field<NumericUpDown>(number, "ColumnCounter").Value = 4));
         App.Call(number, "ButtonOk_Click", null, EventArgs.Empty);
         frmStickers stickers = App.WaitForm<frmStickers>();
-        var cells = Cells(App.Field<DocumentPreview>(stickers, "documentPreview1").Document);
-        // Column 4 of row 1, then column 1 of row 2 (text, then image and result); the device
-        // without an inspection gets no sticker.
-        Assert.Equal(new[] { (0, 9), (0, 10), (1, 0), (1, 1) }, cells.Keys.OrderBy(k => k));
-        Assert.All(new[] { "SN1" + name, "SN2" + name }, sn => Assert.Contains(sn, cells[(0, 9)] + cells[(1, 0)]));
-        Assert.Equal(new[] { "WYNIK NEGATYWNY", "WYNIK POZYTYWNY" }, new[] { cells[(0, 10)], cells[(1, 1)] }.OrderBy(t => t));
-        Assert.Contains("SN1" + name, PrintToQueue(stickers, "printToolStripMenuItem_Click"));
-        stickers.Invoke(new Action(stickers.Close));
-        App.End(App.Main, started);
-        ClearSearch();
+        try
+        {
+            var cells = Cells(App.Field<DocumentPreview>(stickers, "documentPreview1").Document);
+            // Column 4 of row 1, then column 1 of row 2 (text, then image and result); the device
+            // without an inspection gets no sticker.
+            Assert.Equal(new[] { (0, 9), (0, 10), (1, 0), (1, 1) }, cells.Keys.OrderBy(k => k));
+            Assert.All(new[] { "SN1" + name, "SN2" + name }, sn => Assert.Contains(sn, cells[(0, 9)] + cells[(1, 0)]));
+            Assert.Equal(new[] { "WYNIK NEGATYWNY", "WYNIK POZYTYWNY" }, new[] { cells[(0, 10)], cells[(1, 1)] }.OrderBy(t => t));
+            // The long serial numbers wrap in the narrow cells of the PDF: the short inventory numbers don't.
+            string printed = PrintToQueue(stickers, "printToolStripMenuItem_Click");
+            Assert.Contains("EN1", printed);
+            Assert.Contains("EN2", printed);
+        }
+        finally
+        {
+            stickers.Invoke(new Action(stickers.Close));
+            App.End(App.Main, started);
+            ClearSearch();
+        }
     }
 
     [Fact]

@@ -32,16 +32,18 @@ public class ReportTests
         Assert.Contains("RptMany2", shown);
     }
 
-    [Fact(Skip = "unfinished: fails under the shared test run, see the issue note")]
+    [Fact]
     public void PrintsTheDeviceListWithTheGridsColumns()
     {
         FrmMain main = App.Main;
-        Devices("RptList", 2, "N1", "1");
+        string name = "RptList" + DateTime.Now.Ticks;
+        Devices(name, 2, "N1", "1");
         RibbonButton print = App.Field<RibbonComboButton>(main, "ComboButtonPrint").MainButton;
         string header = App.Ui(() => App.Field<DataGridView>(main, "Dgv").Columns["NAZ_NumerSeryjny"].HeaderText);
-        string shown = Print(main, () => print.PerformClick());
+        // Its Click as the button raises it, whichever ribbon tab an earlier test left shown.
+        string shown = Print(main, () => App.Call(print, "OnClick", EventArgs.Empty));
         // The totals count the devices by their last inspection's result.
-        foreach (string value in new[] { header, "RptList1", "SNRptList2", Program.Lang.ReadString("Raporty", "Positive", "!!!") + "2" })
+        foreach (string value in new[] { header, name + "1", "SN" + name + "2", Program.Lang.ReadString("Raporty", "Positive", "!!!") + "2" })
             Assert.Contains(value, shown);
     }
 

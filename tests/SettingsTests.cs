@@ -381,7 +381,7 @@ public class SettingsTests
 
     // Job 18: the mail button lists the devices due within the reminder days, sends them (to the supervisor's
     // address, else to the set recipient), stamps their mail date, and the main window's count drops to none.
-    [Fact(Skip = "flaky on a clean checkout: fails there, passes in the work tree; see the issue note")]
+    [Fact]
     public void ExpiryRemindersAreMailedStampedAndCountedOnTheMainWindow()
     {
         FrmMain main = App.Main;

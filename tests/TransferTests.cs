@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PAT;
 using PAT.Dane;
@@ -53,10 +54,10 @@ public class TransferTests
     static void Close(FrmPrzegladDanych preview, IAsyncResult transfer)
     {
         App.Call(preview, "onButtonClose_Click", null, EventArgs.Empty);
-        try { App.End(App.Main, transfer); } catch (TimeoutException) { throw new Exception("FORMS:" + string.Join(",", App.OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + ":" + f.Text))); }
+        App.End(App.Main, transfer);
     }
 
-    [Fact(Skip = "unfinished: fails under the shared test run, see the issue note")]
+    [Fact]
     public void TransferReadsTheMeterIntoAResultsFileAndInsertsTheResultsIntoTheCompanyDatabase()
     {
         string no = "T3-" + DateTime.Now.Ticks % 1000000;
@@ -72,19 +73,16 @@ public class TransferTests
             // All rows selected, then the automatic insert: the named device is registered with both inspections, the unnamed one is skipped.
             App.Ui(() => dgv.SelectAll());
             IAsyncResult insert = App.Begin(preview, "onButtonWstawAuto_Click", null, EventArgs.Empty);
-            string summary = "";
-            while (!insert.AsyncWaitHandle.WaitOne(0))
-            {
-                try { summary += "#" + App.AnswerMessageBox(); } catch (TimeoutException) { summary += "#FORMS:" + string.Join(",", App.OpenForms().Where(f => f.Visible).Select(f => f.GetType().Name + ":" + f.Text)); break; }
-            }
-            Assert.True(insert.AsyncWaitHandle.WaitOne(0), summary);
+            string summary = App.AnswerMessageBox();
             App.End(preview, insert);
-            int id = Program.CompanyDatabase.GetDeviceID(no);
-            Assert.True(id != -1, summary + " | " + string.Join(",", preview.MeasuringDeviceResults.Table.Rows.Cast<System.Data.DataRow>().Select(r => r["POM_DevNotInDB"] + "/" + r["POM_MeasurementNotInDB"] + "/" + r["POM_ProtectionClass"] + "/" + r["POM_DataPomiaru2"])));
+            Assert.True("3 2 1 0 0" == string.Join(" ", Regex.Matches(summary, @"\d+").Cast<Match>().Select(m => m.Value)), summary); // total, added, skipped new/existing/unknown norm
+            Program.CompanyDatabase.InitDeviceIDConnection();
+            int id = Program.CompanyDatabase.GetDeviceID(no), unnamed = Program.CompanyDatabase.GetDeviceID(no + "X");
+            Program.CompanyDatabase.CloseDeviceIdConnection();
+            Assert.NotEqual(-1, id);
             Assert.Equal("Czajnik", Program.CompanyDatabase.GetNarzedzie(id.ToString()).nazwa);
             Assert.Equal(2, CompanyDatabase.GetTotalNumberOfMeasurements(id.ToString()));
-            Assert.Equal(-1, Program.CompanyDatabase.GetDeviceID(no + "X"));
-            Assert.Contains("2", summary);
+            Assert.Equal(-1, unnamed);
         }
         finally
         {
@@ -92,7 +90,7 @@ public class TransferTests
         }
     }
 
-    [Fact(Skip = "flaky on a clean checkout: fails there, passes in the work tree; see the issue note")]
+    [Fact]
     public void SendResultsMailsThemAsPdfThroughTheMailClient()
     {
         IAsyncResult transfer;
@@ -114,7 +112,7 @@ public class TransferTests
         }
     }
 
-    [Fact(Skip = "unfinished: fails under the shared test run, see the issue note")]
+    [Fact]
     public void DemoModeKeepsFiveRandomRecordsOfALongerReadAndRefusesASecondRead()
     {
         Assert.True(Program.Demo);
@@ -126,12 +124,13 @@ public class TransferTests
             Assert.Equal(5, rows.Select(r => r["POM_NR_BADANIA"]).Distinct().Count());
             Assert.All(rows, r => Assert.Equal("T3-D" + r["POM_NR_BADANIA"], r["POM_NrIdentUrzadenia"]));
 
-            // With rows in the file, reading again opens no download window.
-            App.End(preview, App.Begin(preview, "onButtonParse_Click", null, EventArgs.Empty));
+            // With rows in the file, reading again is refused and opens no download window.
+            IAsyncResult again = App.Begin(preview, "onButtonParse_Click", null, EventArgs.Empty);
+            Assert.Contains(Program.lang.ReadString("Errors", "ErrorLimit", "!!!"), App.AnswerMessageBox());
+            App.End(preview, again);
             Assert.Empty(App.OpenForms().OfType<frmOdczytDanych>());
             Assert.Equal(5, preview.MeasuringDeviceResults.Count);
         }
-        catch (Exception e) { throw new Exception("BODY", e); }
         finally
         {
             Close(preview, transfer);
