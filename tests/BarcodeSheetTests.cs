@@ -16,6 +16,13 @@ using ZXing;
 // grid, shows it in the MigraDoc preview stand-in and prints it through MigraDocPrintDocument.
 public class BarcodeSheetTests
 {
+    // Mono posts every background worker's completion to the thread that made the first control:
+    // the program starts before these forms are made on the test thread, so that is its UI thread.
+    public BarcodeSheetTests()
+    {
+        Assert.NotNull(App.Main);
+    }
+
     static T Find<T>(Control parent) where T : Control
     {
         foreach (Control c in parent.Controls)

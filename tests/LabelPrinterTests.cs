@@ -12,6 +12,13 @@ using Xunit;
 // shows them; the shown document is then printed through a preview controller.
 public class LabelPrinterTests
 {
+    // Mono posts every background worker's completion to the thread that made the first control:
+    // the program starts before these forms are made on the test thread, so that is its UI thread.
+    public LabelPrinterTests()
+    {
+        Assert.NotNull(App.Main);
+    }
+
     static PrintPreviewControl Find(Control parent)
     {
         foreach (Control c in parent.Controls)
