@@ -9,5 +9,6 @@ if ! grep -q "<Printer $q>" /etc/cups/printers.conf 2>/dev/null; then
   cp /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd "/etc/cups/ppd/$q.ppd"
   printf '<Printer %s>\nInfo %s\nDeviceURI cups-pdf:/\nState Idle\nAccepting Yes\n</Printer>\n' "$q" "$q" >> /etc/cups/printers.conf
 fi
+mkdir -p "$HOME/PDF"  # the folder cups-pdf writes to, read by the tests before the first print
 pgrep -x cupsd >/dev/null || cupsd
 for _ in $(seq 50); do lpstat -p "$q" >/dev/null 2>&1 && break; sleep 0.2; done
