@@ -16,9 +16,9 @@ for try in 1 2; do
   timeout -s KILL 2400 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Tests.dll" -parallel none -noshadow -appdomains denied -xml tests/bin/results.xml "$@" &
   run=$!
   # The program's UI thread can keep Mono from exiting once the results are written: then end it
-  # (timeout leads its own process group, so only this run's runner is matched).
+  # (timeout leads its own process group: only this run's mono is matched, xvfb-run then ends its Xvfb).
   while kill -0 $run 2>/dev/null; do
-    if [ -s tests/bin/results.xml ]; then sleep 15; pkill -KILL -g $run -f xunit.console.exe || true; break; fi
+    if [ -s tests/bin/results.xml ]; then sleep 15; pkill -KILL -g $run -f "^mono .*xunit.console.exe" || true; break; fi
     sleep 1
   done
   wait $run || true
