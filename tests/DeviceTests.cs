@@ -117,9 +117,23 @@ public class DeviceTests
         IAsyncResult shown = App.Begin(Main, "onButtonShowMeasurements_Click", null, EventArgs.Empty);
         frmBadania badania = App.WaitForm<frmBadania>();
         IAsyncResult adding = App.Begin(badania, "onButtonAddManuallyMeasurement_Click", null, EventArgs.Empty);
-        App.Call(App.WaitForm<FrmProtocolConfig>(), "ButtonOk_Click", null, EventArgs.Empty);
+        // In the field chooser the user clicks the first row's tick off and the third one's off and on,
+        // saves that as a scheme (the chooser loads it back at once), deletes the scheme and presses OK.
+        FrmProtocolConfig config = App.WaitForm<FrmProtocolConfig>();
+        DataGridView chooser = App.Field<DataGridView>(config, "dgv");
+        foreach (int row in new[] { 0, 2, 2 })
+        {
+            var box = App.Ui(() => chooser.GetCellDisplayRectangle(0, row, false));
+            var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) App.Call(chooser, step, click);
+        }
+        config.Invoke(new Action(() => { App.Field<Control>(config, "btnAddScheme").Focus(); App.Field<ComboBox>(config, "comboBoxSchemes").Text = "Schemat T2"; }));
+        App.Call(config, "btnAddScheme_Click", null, EventArgs.Empty);
+        App.Call(config, "btnDelScheme_Click", null, EventArgs.Empty);
+        App.Call(config, "ButtonOk_Click", null, EventArgs.Empty);
         // The user types a measured value and a remark and marks the first visual check passed.
         FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
+        Assert.Equal(new[] { false, true, true }, App.Ui(() => new[] { "POM_MW_RSL", "POM_GW_RISO", "POM_GW_IDIFF" }.Select(f => protocol.Controls.Find("textBox" + f, true).Any()).ToArray()));
         Set(protocol, "textBoxUwagi", "bez uwag");
         protocol.Invoke(new Action(() =>
         {

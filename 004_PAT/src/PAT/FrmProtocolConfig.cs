@@ -59,10 +59,11 @@ namespace PAT
         private void CreateDgvColumns()
         {
             DataGridViewCheckBoxColumn checkboxes = new DataGridViewCheckBoxColumn();
-            // AcceptSettings and preset loading rely on these strings. AcceptSettings compares the
-            // value's text to "1", and LoadUserPreset parses it with Convert.ToInt32.
-            checkboxes.TrueValue = "1";
-            checkboxes.FalseValue = "0";
+            // Mono's check box cell draws and toggles only bool values, so the cells hold bool.
+            // AcceptSettings compares the value's text to "True"; a scheme stores it as "1" or "0",
+            // which LoadUserPreset parses with Convert.ToInt32.
+            checkboxes.TrueValue = true;
+            checkboxes.FalseValue = false;
             
             checkboxes.Width = 25;
 
@@ -272,7 +273,7 @@ namespace PAT
             this.dgv.Rows.Add();
             int row = this.dgv.Rows.Count - 1;
 
-            this.dgv.Rows[row].Cells[0].Value = checkboxValue.ToString(); // the column's TrueValue/FalseValue are text: Mono draws an int 1 unchecked
+            this.dgv.Rows[row].Cells[0].Value = checkboxValue == 1;
             this.dgv.Rows[row].Cells[1].Value = visibleText;
             this.dgv.Rows[row].Cells[2].Value = limit;
         }
@@ -351,7 +352,7 @@ namespace PAT
                 for (int i = 0; i < this.dgv.Rows.Count; i++)
                 {
                     gt = this.dgv.Rows[i].Cells[0].Value.ToString();
-                    if (gt == "1")
+                    if (gt == bool.TrueString)
                     {
 
                         if (dict.TryGetValue(this.dgv.Rows[i].Cells["Tests"].Value.ToString(), out indexkey))
@@ -442,7 +443,7 @@ namespace PAT
                 preset.Add(comboBoxSchemes.Text);
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
-                    preset.Add(dgv.Rows[i].Cells[0].Value.ToString());
+                    preset.Add(Convert.ToInt32(dgv.Rows[i].Cells[0].Value).ToString());
                     preset.Add(dgv.Rows[i].Cells[1].Value.ToString());
                     if (dgv.Rows[i].Cells[2].Value != null)
                         preset.Add(dgv.Rows[i].Cells[2].Value.ToString());
