@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using PAT;
 using PAT.Dane;
+using PAT.Wydruk;
 using Xunit;
 
 // Devices, their inspections (frmBadania and the norm's protocol form) and inspection details, driven
@@ -116,22 +118,30 @@ public class DeviceTests
         Select(kettle);
         IAsyncResult shown = App.Begin(Main, "onButtonShowMeasurements_Click", null, EventArgs.Empty);
         frmBadania badania = App.WaitForm<frmBadania>();
-        IAsyncResult adding = App.Begin(badania, "onButtonAddManuallyMeasurement_Click", null, EventArgs.Empty);
-        App.Call(App.WaitForm<FrmProtocolConfig>(), "ButtonOk_Click", null, EventArgs.Empty);
-        // The user types a measured value and a remark and marks the first visual check passed.
-        FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
-        Set(protocol, "textBoxUwagi", "bez uwag");
-        protocol.Invoke(new Action(() =>
+        // The user types a measured value, a limit's first character and a remark and clicks the first
+        // visual check: once passes it, twice fails it. The overall result follows.
+        Func<int, DataRow> byHand = clicks =>
         {
-            protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0].Text = "250";
-            App.Field<TextBox>(protocol, "textBoxUwagi").Modified = true;
-        }));
-        App.Call(protocol, "onIconTrueFalse_Click", protocol.Controls.Find("POM_WO_SZBZ_Checked", true)[0], EventArgs.Empty);
-        App.Call(protocol, "onRibbonButtonOK_Click", null, EventArgs.Empty);
-        App.End(badania, adding);
+            IAsyncResult adding = App.Begin(badania, "onButtonAddManuallyMeasurement_Click", null, EventArgs.Empty);
+            App.Call(App.WaitForm<FrmProtocolConfig>(), "ButtonOk_Click", null, EventArgs.Empty);
+            FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
+            Set(protocol, "textBoxUwagi", "bez uwag");
+            protocol.Invoke(new Action(() =>
+            {
+                protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0].Text = "250";
+                protocol.Controls.Find("textBoxPOM_GW_RISO", true)[0].Text = "<";
+                App.Field<TextBox>(protocol, "textBoxUwagi").Modified = true;
+            }));
+            for (int i = 0; i < clicks; i++)
+                App.Call(protocol, "onIconTrueFalse_Click", protocol.Controls.Find("POM_WO_SZBZ_Checked", true)[0], EventArgs.Empty);
+            App.Call(protocol, "onRibbonButtonOK_Click", null, EventArgs.Empty);
+            App.End(badania, adding);
+            return Inspections(kettle).Last();
+        };
 
-        DataRow stored = Assert.Single(Inspections(kettle));
-        Assert.Equal(new[] { "N1", "1", "250", "True", "bez uwag" }, new[] { "POM_Norma", "POM_NR_BADANIA", "POM_MW_RISO", "POM_WO_SZBZ", "POM_UWAGI" }.Select(c => stored[c].ToString()));
+        DataRow stored = byHand(1);
+        Assert.Single(Inspections(kettle));
+        Assert.Equal(new[] { "N1", "1", "250", "<", "True", "bez uwag", "True" }, new[] { "POM_Norma", "POM_NR_BADANIA", "POM_MW_RISO", "POM_GW_RISO", "POM_WO_SZBZ", "POM_UWAGI", "POM_TF_TUZWP" }.Select(c => stored[c].ToString()));
         Assert.Equal(1, Device("T2-EV3").MeasurementsCount);
         DataGridView grid = App.Field<DataGridView>(badania, "dgv");
         int listed = App.Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["POMk_1_ID"].Value.ToString() == stored["POMk_1_ID"].ToString()).Index);
@@ -142,8 +152,18 @@ public class DeviceTests
         App.End(badania, deleting);
         Assert.Empty(Inspections(kettle));
         Assert.Equal(0, Device("T2-EV3").MeasurementsCount);
+        Assert.Equal("False", byHand(2)["POM_TF_TUZWP"].ToString());
         badania.Invoke(new Action(() => badania.Close()));
         App.End(Main, shown);
+
+        // The device's sticker tells the result of its inspection entered by hand.
+        Select(kettle);
+        IAsyncResult printing = App.Begin(Main, "onButtonStickers_Click", null, EventArgs.Empty);
+        App.Call(App.WaitForm<frmStikerNumber>(), "ButtonOk_Click", null, EventArgs.Empty);
+        frmStickers stickers = App.WaitForm<frmStickers>();
+        stickers.Invoke(new Action(stickers.Close));
+        App.End(Main, printing);
+        Assert.Equal("False", Assert.Single(App.Field<List<Sticker>>(stickers, "stickers")).Result);
     }
 
     [Fact]
@@ -161,6 +181,7 @@ public class DeviceTests
             FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
             TextBox value = (TextBox)protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0];
             Assert.Equal(("310", true), App.Ui(() => (value.Text, value.ReadOnly)));
+            Assert.Equal("Z-310", App.Ui(() => protocol.Controls.Find("textBoxPOM_OrderNo", true)[0].Text));
             App.Answer<FrmProtokolN1>(DialogResult.Cancel);
             App.End(Main, started);
         }
@@ -177,6 +198,7 @@ public class DeviceTests
         dane.AddOrEditField("POM_NR_BADANIA", "1");
         dane.AddOrEditField("POM_DataPomiaru2", DateTime.Today.ToString("yyyy-MM-dd"));
         dane.AddOrEditField("POM_MW_RISO", riso);
+        dane.AddOrEditField("POM_OrderNo", "Z-" + riso);
         Assert.True(new Measurements(device.ID).AddMeasurement(ref dane));
     }
 

@@ -31,6 +31,7 @@ namespace PAT.Dane
 
             // Oględziny NU zastępują wiersze oględzin innych norm.
             panel8m.Controls.Clear();
+            resultIcons.Clear();
             int top = 3;
             AddCaption(panel8m, 3, top, 700, Program.Lang.ReadString("Raporty", "WynikiOgledzin", "WynikiOgledzin"), true);
             int position = 1;
@@ -48,6 +49,7 @@ namespace PAT.Dane
         {
             Label icon = AddIcon(panel8m, 6, top - 2, "NU_" + position);
             icon.Tag = position;
+            resultIcons.Add(icon);
             GetResultIcon(ref icon, CodeValue(code[position]));
             if (editMode > EditMode.Preview)
                 icon.Click += new EventHandler(onCodeIcon_Click);
@@ -69,6 +71,7 @@ namespace PAT.Dane
             code[position] = code[position] == '1' ? '2' : code[position] == '2' ? '0' : '1';
             dane.AddOrEditField("POM_MedimCode", new string(code));
             GetResultIcon(ref icon, CodeValue(code[position]));
+            UpdateOverallResult();
         }
     }
 }

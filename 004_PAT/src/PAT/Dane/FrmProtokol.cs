@@ -19,6 +19,10 @@ namespace PAT.Dane
         protected List<string> hiddenFields = new List<string>();
         /// <summary>Edytowalne pola tekstowe: nazwa pola → kontrolka.</summary>
         private Dictionary<string, TextBox> editors = new Dictionary<string, TextBox>();
+        /// <summary>Ikony wyników (oględziny, testy, pomiary), z których wynika wynik ogólny POM_TF_TUZWP.</summary>
+        protected List<Label> resultIcons = new List<Label>();
+        /// <summary>Ikona wiersza POM_TF_TUZWP tabeli pomiarów, gdy norma go pokazuje.</summary>
+        private Label overallIcon;
 
         private System.ComponentModel.IContainer components = null;
         protected mRibbon.RibbonPanel ribbonPanel1;
@@ -183,7 +187,7 @@ namespace PAT.Dane
         /// <summary>Wiersz oględzin: ikona "pole_Checked" i opis o nazwie pola.</summary>
         private Label AddIconRow(Control parent, int y, string field)
         {
-            AddIcon(parent, 6, y - 2, field + "_Checked");
+            resultIcons.Add(AddIcon(parent, 6, y - 2, field + "_Checked"));
             Label caption = AddCaption(parent, 40, y, 660, field, false);
             caption.Name = field;
             return caption;
@@ -342,6 +346,10 @@ namespace PAT.Dane
                     GetResultIcon(ref icon, GetValue(field));
                     if (editMode > EditMode.Preview)
                         icon.Click += new EventHandler(onIconTrueFalse_Click);
+                    if (field == "POM_TF_TUZWP")
+                        overallIcon = icon;
+                    else
+                        resultIcons.Add(icon);
                 }
                 else if (field.StartsWith("POM_MW_"))
                 {
@@ -349,7 +357,23 @@ namespace PAT.Dane
                     TextBox value = AddFieldBox(row, 420, 1, 100, field, editMode == EditMode.FullEdit, null);
                     TextBox limit = (fields.Contains(gw) || dane.DoesFieldExist(gw)) ? AddFieldBox(row, 530, 1, 100, gw, editMode == EditMode.FullEdit, null) : null;
                     Label icon = AddIcon(row, 650, 2, null);
-                    EventHandler ocena = delegate { GetResultIcon(ref icon, Measurements.CheckResult(value.Text, limit == null ? null : limit.Text)); };
+                    resultIcons.Add(icon);
+                    EventHandler ocena = delegate(object sender, EventArgs e)
+                    {
+                        // Wartość albo limit wpisane do połowy ("<", sama jednostka) nie mają oceny.
+                        string wynik;
+                        try
+                        {
+                            wynik = Measurements.CheckResult(value.Text, limit == null ? null : limit.Text);
+                        }
+                        catch (IndexOutOfRangeException)
+                        {
+                            wynik = "";
+                        }
+                        GetResultIcon(ref icon, wynik);
+                        if (sender != null)
+                            UpdateOverallResult();
+                    };
                     ocena(null, null);
                     value.TextChanged += ocena;
                     if (limit != null)
@@ -397,6 +421,26 @@ namespace PAT.Dane
             string value = !bool.TryParse(GetValue(field), out wynik) ? true.ToString() : wynik ? false.ToString() : "";
             dane.AddOrEditField(field, value);
             GetResultIcon(ref icon, value);
+            UpdateOverallResult();
+        }
+
+        /// <summary>
+        /// Po zmianie wyniku: w badaniu wpisanym ręcznie wynik ogólny POM_TF_TUZWP wynika z wyników
+        /// formularza (negatywny, gdy choć jeden jest negatywny, pozytywny, gdy podane są pozytywne),
+        /// potem ikony formularza pochodnego.
+        /// </summary>
+        protected void UpdateOverallResult()
+        {
+            if (editMode == EditMode.FullEdit)
+            {
+                string wynik = "";
+                foreach (Label icon in resultIcons)
+                    if (icon.Text != labNOInspect.Text && wynik != false.ToString())
+                        wynik = (icon.Text == labOKinspect.Text).ToString();
+                dane.AddOrEditField("POM_TF_TUZWP", wynik);
+                if (overallIcon != null)
+                    GetResultIcon(ref overallIcon, wynik);
+            }
             UpdateChildCheckboxes();
         }
 

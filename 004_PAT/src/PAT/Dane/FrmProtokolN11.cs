@@ -78,6 +78,7 @@ namespace PAT.Dane
             hiddenFields.Add("POM_UWAGI");              //Uwagi
             hiddenFields.Add("POM_DataPomiaru2");       //Pomiary wykonał
             hiddenFields.Add("POM_CzasPomiaru2");       //Pomiary wykonał
+            resultIcons.Add(POM_TF_TFUP_Checked);       //Wynik ogólny wynika też z tego testu
 
             //wywołaj metodę przodka
             base.ShowMeasurementInformation(tytul, infoUrzadzenia);

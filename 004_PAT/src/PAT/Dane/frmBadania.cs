@@ -1184,8 +1184,8 @@ namespace PAT.Dane
             // before the focused control does.
             if (e.KeyChar == 27 || e.KeyChar == 13)
             {
-                this.Dispose();
                 this.Close();
+                this.Dispose();
             }
         }
 
