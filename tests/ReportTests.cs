@@ -57,7 +57,9 @@ public class ReportTests
         try
         {
             // The full history lists the measured values, the short one who inspected when.
-            Assert.Contains("7.75", Print(inspections, "onButtonPrintHistory_Click"));
+            string full = Print(inspections, "onButtonPrintHistory_Click");
+            Assert.Contains("7.75", full);
+            Assert.Contains("229.5", full);   // the rated voltage
             string shown = Print(inspections, "onButtonPrintShortHistory_Click");
             Assert.Contains("SNRptHist1", shown);
             Assert.Contains("InspRptHist", shown);
@@ -194,7 +196,7 @@ public class ReportTests
                 db.AddDepartment("RptDept", "", "", "", "", "", "", true);
             string department = db.GetDepartmentsTable("RptDept", false).Rows[0]["WYDk_1_ID"].ToString();
             for (int i = 1; i <= count; i++)
-                Assert.True(db.AddDevice(new DeviceInfo { nazwa = name + i, NumerEwidencyjny = "EV" + name + i, NumerSeryjny = "SN" + name + i, Norma = norm,
+                Assert.True(db.AddDevice(new DeviceInfo { nazwa = name + i, NumerEwidencyjny = "EV" + name + i, NumerSeryjny = "SN" + name + i, Norma = norm, NapiecieZnamionowe = "229.5",
                     ID_Wydzialu = department, DataKolejnegoBadania = DateTime.Today.AddYears(1).ToShortDateString() }));
             App.Field<Control>(main, "TextboxName").Text = name;
             App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);

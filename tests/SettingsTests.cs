@@ -401,7 +401,9 @@ public class SettingsTests
             Assert.Contains(dueToo, listed);
             Assert.DoesNotContain(far, listed);
 
-            App.Call(form, "onButtonSend_Click", null, EventArgs.Empty);
+            Button send = F<Button>(form, "buttonSend");   // the user clicks it where the window shows it
+            Assert.True(App.Ui(() => form.ClientRectangle.Contains(form.RectangleToClient(send.RectangleToScreen(send.ClientRectangle)))));
+            App.Ui(() => send.PerformClick());
             App.Until(() => sink.Text.Contains("T6 due drill") && sink.Text.Contains("T6 due kettle"));
             Assert.Contains("t6boss@firma.pl", sink.Text);
             Assert.Contains(new ConnectionSettings().Recipient, sink.Text);

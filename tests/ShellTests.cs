@@ -20,13 +20,13 @@ public class ShellTests
         form.Invoke(new Action(() => Ctl<Control>(form, box).Text = text));
     }
 
-    /// <summary>Selects the grid row whose column holds the value.</summary>
+    /// <summary>Selects the grid row whose column (shown or hidden) holds the value, at its first shown cell.</summary>
     static void SelectRow(Form form, DataGridView grid, string column, string value)
     {
         form.Invoke(new Action(() =>
         {
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
-            VisualConfigurator.SelectCellInDataGridView(grid, row.Index, column);
+            VisualConfigurator.SelectCellInDataGridView(grid, row.Index, grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index);
         }));
     }
 
@@ -153,7 +153,7 @@ public class ShellTests
 
         // Picked in the list (double click), it filters the main window's devices.
         int inside = AddDevice("T1 in " + Uid, "T1D1" + Uid, "", 30, id), outside = AddDevice("T1 out " + Uid, "T1D2" + Uid, "", 30);
-        int rowIndex = App.Ui(() => grid.CurrentRow.Index);
+        int rowIndex = App.Ui(() => grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["WYDk_1_ID"].Value.ToString() == id).Index);
         App.Call(list, "DgvWydzial_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, rowIndex));
         App.End(main, open);
         Assert.Equal(name, App.Ui(() => main.ComboBoxDepartments.Text + (main.Enabled ? "" : " (main window left disabled)")));
@@ -284,12 +284,19 @@ public class ShellTests
         // Devices by name, due soonest first; a header click sorts by its column, a second one reverses it.
         App.Ui(() => Ctl<Control>(main, "TextboxName").Text = Uid);
         App.Call(main, "onButtonSearch_Click", null, EventArgs.Empty);
-        Assert.Equal(new[] { ours[1], ours[0] }, Dgv.DeviceCache.AssociationList);
-        var header = new DataGridViewCellMouseEventArgs(App.Ui(() => Dgv.Columns["NAZ_NumerSeryjny"].Index), -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        App.Call(main, "onDgv_CellMouseClick", Dgv, header);
-        Assert.Equal(new[] { ours[0], ours[1] }, Dgv.DeviceCache.AssociationList);
-        App.Call(main, "onDgv_CellMouseClick", Dgv, header);
-        Assert.Equal(new[] { ours[1], ours[0] }, Dgv.DeviceCache.AssociationList);
+        Func<string[]> shown = () => App.Ui(() => Dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NAZ_NumerSeryjny"].Value.ToString()).ToArray());
+        Assert.Equal(new[] { "S2" + Uid, "S1" + Uid }, shown());
+        // The user clicks the header: the grid gets the click at the header cell's middle.
+        Action header = () => App.Call(Dgv, "OnMouseClick", App.Ui(() =>
+        {
+            var r = Dgv.GetCellDisplayRectangle(Dgv.Columns["NAZ_NumerSeryjny"].Index, -1, false);
+            return new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        }));
+        header();
+        Assert.Equal(new[] { "S1" + Uid, "S2" + Uid }, shown());
+        Assert.Equal("S2" + Uid, App.Ui(() => Dgv.SelectedRows[0].Cells["NAZ_NumerSeryjny"].Value.ToString()));   // the selection stays on its device
+        header();
+        Assert.Equal(new[] { "S2" + Uid, "S1" + Uid }, shown());
         App.Ui(() => Ctl<Control>(main, "TextboxName").Text = "");
 
         // Inspections in their own view.

@@ -37,10 +37,10 @@ namespace PAT
 
             Program.Lang.WczytajAutoDlaKontenera(Controls, true, "FrmFirma");
 
-            // The columns are generated from the bound DataTable, so they exist only after this
-            // call and must be configured after it.
+            // The columns are generated from the bound DataTable, and Mono makes them again when
+            // the grid's handle is made, so they are configured each time a binding completes.
+            GlassDataGridViewFirmy.DataBindingComplete += (s, e) => ConfigureDataGridViewColumns(GlassDataGridViewFirmy);
             RefreshCompanies();
-            ConfigureDataGridViewColumns(GlassDataGridViewFirmy);
             VisualConfigurator.SetDefaultDataGridViewColors(GlassDataGridViewFirmy);
 
             if (GlassDataGridViewFirmy.Rows.Count > 0)

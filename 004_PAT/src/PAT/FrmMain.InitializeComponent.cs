@@ -205,7 +205,11 @@ namespace PAT
             Dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             Dgv.RowHeadersVisible = false;
             Dgv.ContextMenuStrip = RMBContextMenu;
-            Dgv.CellMouseClick += onDgv_CellMouseClick;
+            // Mono raises no CellMouseClick for a header (.NET raises both): headers come through ColumnHeaderMouseClick,
+            // and the program sorts by them itself (Mono's own sort of the rows would move the selection).
+            Dgv.CellMouseClick += (s, e) => { if (e.RowIndex >= 0) onDgv_CellMouseClick(s, e); };
+            Dgv.ColumnHeaderMouseClick += onDgv_CellMouseClick;
+            Dgv.ColumnAdded += (s, e) => e.Column.SortMode = DataGridViewColumnSortMode.Programmatic;
             Dgv.CellMouseDoubleClick += onDgvDeviceAndTools_CellMouseDoubleClick;
             Dgv.SelectionChanged += onDgv_SelectionChanged;
             Dgv.CurrentCellChanged += onDgv_CurrentCellChanged;

@@ -22,10 +22,10 @@ namespace PAT
 
             if (Program.CompanyDatabase != null)
             {
+                // Columns exist only after the DataSource is bound, and Mono makes them again when
+                // the grid's handle is made, so captions and widths are set each time a binding completes.
+                DgvWydzial.DataBindingComplete += (s, e) => CreateColumns(DgvWydzial);
                 ShowDepartments();
-                // Columns exist only after the DataSource is bound, so captions and widths must be
-                // set after ShowDepartments.
-                CreateColumns(DgvWydzial);
                 
                 //pobierz informacje do wydruków, umieść dane w polu firma >> 
                 firma = Program.CompaniesDatabase.GetActualCompanyInformations();

@@ -26,7 +26,7 @@ namespace PAT.Mail
         {
             dgv = new KryptonDataGridView { Name = "dgv", Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
                                             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells, AutoGenerateColumns = false };
-            panelButtons = new Panel { Name = "panelButtons", Dock = DockStyle.Bottom, Height = 40 };
+            panelButtons = new Panel { Name = "panelButtons", Dock = DockStyle.Bottom, Size = new Size(796, 40) };
             buttonSend = new Button { Name = "buttonSend", Text = "Wyślij", Size = new Size(110, 26), Location = new Point(554, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             buttonClose = new Button { Name = "buttonClose", Text = "Zamknij", Size = new Size(110, 26), Location = new Point(674, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right,
                                        DialogResult = DialogResult.Cancel };

@@ -253,7 +253,7 @@ namespace PAT.Raport
                         ),
                         CreateTableCell(0,
                                         Numeracja_Komorek,
-                                        dane_narzedzia.PradZnamionowy,
+                                        dane_narzedzia.NapiecieZnamionowe,
                                         CreateStyle(null, null, null, null, null, Obramowanie("Solid", "Solid", "None", "Solid"), null, null, (FontSize + 4) + "pt")
                         ),
                         CreateTableCell(0,
