@@ -28,8 +28,10 @@ namespace PAT
             if (row < 0 || row >= dgv.Rows.Count)
                 return;
             dgv.ClearSelection();
-            if (column >= 0 && column < dgv.Columns.Count && dgv.Columns[column].Visible)
-                dgv.CurrentCell = dgv.Rows[row].Cells[column];
+            // A hidden column cannot hold the current cell: the row's first shown cell does.
+            DataGridViewColumn shown = column >= 0 && column < dgv.Columns.Count && dgv.Columns[column].Visible ? dgv.Columns[column] : dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            if (shown != null)
+                dgv.CurrentCell = dgv.Rows[row].Cells[shown.Index];
             dgv.Rows[row].Selected = true;
         }
 
