@@ -20,13 +20,13 @@ public class ShellTests
         form.Invoke(new Action(() => Ctl<Control>(form, box).Text = text));
     }
 
-    /// <summary>Selects the grid row whose column (shown or hidden) holds the value, at its first shown cell.</summary>
+    /// <summary>Selects the grid row whose column (shown or hidden) holds the value, as the program does.</summary>
     static void SelectRow(Form form, DataGridView grid, string column, string value)
     {
         form.Invoke(new Action(() =>
         {
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
-            VisualConfigurator.SelectCellInDataGridView(grid, row.Index, grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index);
+            VisualConfigurator.SelectCellInDataGridView(grid, row.Index, column);
         }));
     }
 
@@ -68,6 +68,8 @@ public class ShellTests
         FrmFirma companies = App.WaitForm<FrmFirma>();
         IAsyncResult add = App.Begin(companies, "DodajFirme_Click", null, EventArgs.Empty);
         FrmDodajFirma form = App.WaitForm<FrmDodajFirma>();
+        App.Call(form, "FrmDodajFirma_KeyDown", null, new KeyEventArgs(Keys.Return)); // no name yet: Return does nothing, as the greyed OK
+        Assert.Equal(DialogResult.None, App.Ui(() => form.DialogResult));
         Text(form, "GlassTextBoxNazwa", name);
         Text(form, "GlassTextBoxMiasto", "Łódź");
         App.Call(form, "GlassButtonOK_Click", null, EventArgs.Empty);
@@ -130,6 +132,7 @@ public class ShellTests
     {
         FrmMain main = App.Main;
         string name = "T1 Dział " + Uid;
+        Assert.True(Program.CompanyDatabase.AddDepartment("T1 first " + Uid, "", "", "", "", "", "", true)); // so the one edited is not the first row
         IAsyncResult open = App.Begin(main, "onButtonDepartments_Click", null, EventArgs.Empty);
         FrmWydzial list = App.WaitForm<FrmWydzial>();
         IAsyncResult add = App.Begin(list, "ButtonAdd_Click", null, EventArgs.Empty);
@@ -150,6 +153,8 @@ public class ShellTests
         App.End(list, edit);
         Department department = Program.CompanyDatabase.GetDepartment(id);
         Assert.Equal(name + "|W7", department.Name + "|" + department.DepartmentID);
+        // The program's refresh keeps the edited row current as well as highlighted: Edit and Delete act on it.
+        Assert.Equal(id + "|True", App.Ui(() => grid.CurrentRow.Cells["WYDk_1_ID"].Value + "|" + grid.CurrentRow.Selected));
 
         // Picked in the list (double click), it filters the main window's devices.
         int inside = AddDevice("T1 in " + Uid, "T1D1" + Uid, "", 30, id), outside = AddDevice("T1 out " + Uid, "T1D2" + Uid, "", 30);

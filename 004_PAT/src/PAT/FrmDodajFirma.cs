@@ -96,7 +96,7 @@ namespace PAT
             switch (e.KeyCode)
             {
                 case Keys.Return:
-                    OK_ButtonPress();
+                    if (GlassButtonOK.Enabled) OK_ButtonPress();
                     break;
                 case Keys.Escape:
                     Cancel_ButtonPress();

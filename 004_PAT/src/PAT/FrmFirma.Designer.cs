@@ -269,7 +269,6 @@ namespace PAT
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(594, 448);
             this.ControlBox = false;
             this.Controls.Add(this.GlassDataGridViewFirmy);

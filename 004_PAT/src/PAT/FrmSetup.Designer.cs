@@ -551,7 +551,6 @@ namespace PAT
             this.btnEmailSetup.Location = new System.Drawing.Point(276, 27);
             this.btnEmailSetup.Margin = new System.Windows.Forms.Padding(1);
             this.btnEmailSetup.Name = "btnEmailSetup";
-            this.btnEmailSetup.Padding = new System.Windows.Forms.Padding(2);
             this.btnEmailSetup.Size = new System.Drawing.Size(99, 22);
             this.btnEmailSetup.TabIndex = 17;
             this.btnEmailSetup.Text = "btnEmailSetup";

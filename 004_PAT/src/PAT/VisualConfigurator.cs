@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PAT
@@ -29,7 +30,7 @@ namespace PAT
                 return;
             dgv.ClearSelection();
             // A hidden column cannot hold the current cell: the row's first shown cell does.
-            DataGridViewColumn shown = column >= 0 && column < dgv.Columns.Count && dgv.Columns[column].Visible ? dgv.Columns[column] : dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+            DataGridViewColumn shown = column >= 0 && column < dgv.Columns.Count && dgv.Columns[column].Visible ? dgv.Columns[column] : dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
             if (shown != null)
                 dgv.CurrentCell = dgv.Rows[row].Cells[shown.Index];
             dgv.Rows[row].Selected = true;

@@ -357,7 +357,6 @@ namespace PAT.Mail
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(495, 332);
             this.ControlBox = false;
             this.Controls.Add(this.ribbonPanel2);
