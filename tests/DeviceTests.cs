@@ -123,16 +123,32 @@ public class DeviceTests
         Func<int, DataRow> byHand = clicks =>
         {
             IAsyncResult adding = App.Begin(badania, "onButtonAddManuallyMeasurement_Click", null, EventArgs.Empty);
-            // In the field chooser the user clicks the first row's tick off and the third one's off and on,
-            // saves that as a scheme (the chooser loads it back at once), deletes the scheme and presses OK.
+            // In the field chooser the user presses Domyślne and clicks the fourth row's tick off (the first
+            // stays ticked), types limits for R ISO and leaves one as it is (each keeps its sign and unit once),
+            // clicks the first row's tick off and the third one's off and on, saves that as a scheme (the
+            // chooser loads it back at once), deletes the scheme and presses OK.
             FrmProtocolConfig config = App.WaitForm<FrmProtocolConfig>();
             DataGridView chooser = App.Field<DataGridView>(config, "dgv");
-            foreach (int row in new[] { 0, 2, 2 })
+            Action<int> tick = row =>
             {
                 var box = App.Ui(() => chooser.GetCellDisplayRectangle(0, row, false));
                 var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
                 foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) App.Call(chooser, step, click);
-            }
+            };
+            Func<string, string> limit = text => App.Ui(() =>
+            {
+                chooser.CurrentCell = chooser.Rows[1].Cells[2];
+                chooser.BeginEdit(false);
+                if (text != null) chooser.EditingControl.Text = text;
+                chooser.EndEdit();
+                return chooser.Rows[1].Cells[2].Value.ToString();
+            });
+            App.Call(config, "ribbonButtonDefault_Click", null, EventArgs.Empty);
+            tick(3);
+            Assert.Equal(new[] { ">1MΩ", ">2.0MΩ", ">2.0MΩ" }, new[] { limit(">1"), limit(">2.0MΩ"), limit(null) });
+            Assert.Equal(new object[] { true, false }, App.Ui(() => new[] { chooser.Rows[0].Cells[0].Value, chooser.Rows[3].Cells[0].Value }));
+            foreach (int row in new[] { 0, 2, 2 })
+                tick(row);
             config.Invoke(new Action(() => { App.Field<Control>(config, "btnAddScheme").Focus(); App.Field<ComboBox>(config, "comboBoxSchemes").Text = "Schemat T2"; }));
             App.Call(config, "btnAddScheme_Click", null, EventArgs.Empty);
             App.Call(config, "btnDelScheme_Click", null, EventArgs.Empty);
@@ -142,6 +158,7 @@ public class DeviceTests
             Set(protocol, "textBoxUwagi", "bez uwag");
             protocol.Invoke(new Action(() =>
             {
+                protocol.Controls.Find("textBoxPOM_OrderNo", true)[0].Text = "ZL-2026/01";
                 protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0].Text = "250";
                 protocol.Controls.Find("textBoxPOM_GW_RISO", true)[0].Text = "<";
                 App.Field<TextBox>(protocol, "textBoxUwagi").Modified = true;
@@ -160,6 +177,12 @@ public class DeviceTests
         DataGridView grid = App.Field<DataGridView>(badania, "dgv");
         int listed = App.Ui(() => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["POMk_1_ID"].Value.ToString() == stored["POMk_1_ID"].ToString()).Index);
 
+        App.Ui(() => grid.CurrentCell = grid.Rows[listed].Cells["POM_NR_BADANIA"]);
+        IAsyncResult showing = App.Begin(badania, "onButtonShowBadanie_Click", null, EventArgs.Empty);
+        FrmProtokolN1 shownProtocol = App.WaitForm<FrmProtokolN1>();
+        Assert.Equal("ZL-2026/01", App.Ui(() => shownProtocol.Controls.Find("textBoxPOM_OrderNo", true)[0].Text));
+        App.Answer<FrmProtokolN1>(DialogResult.Cancel);
+        App.End(badania, showing);
         App.Ui(() => grid.CurrentCell = grid.Rows[listed].Cells["POM_NR_BADANIA"]);
         IAsyncResult deleting = App.Begin(badania, "onButtonDelete_Click", null, EventArgs.Empty);
         App.Answer<DialogKopiZapasowej.DialogKopiZapasowej>(DialogResult.Yes);
@@ -184,7 +207,7 @@ public class DeviceTests
     public void InspectionDetailsShowTheStoredInspectionInTheReadOnlyProtocol()
     {
         DeviceInfo iron = AddDevice("Żelazko T2", "T2-EV4");
-        AddInspection(iron, "310");
+        AddInspection(iron, "310", "N13");
 
         App.Call(Main, "onButtonInspection_Click", App.Field<Control>(Main, "ButtonInspectionView"), EventArgs.Empty);
         try
@@ -192,11 +215,11 @@ public class DeviceTests
             App.Call(Main, "RunFindDevicesOrInspections");
             Select(iron);
             IAsyncResult started = App.Begin(Main, "onButtonInspectionDetails_Click", null, EventArgs.Empty);
-            FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
+            FrmProtokolN13 protocol = App.WaitForm<FrmProtokolN13>();
             TextBox value = (TextBox)protocol.Controls.Find("textBoxPOM_MW_RISO", true)[0];
             Assert.Equal(("310", true), App.Ui(() => (value.Text, value.ReadOnly)));
             Assert.Equal("Z-310", App.Ui(() => protocol.Controls.Find("textBoxPOM_OrderNo", true)[0].Text));
-            App.Answer<FrmProtokolN1>(DialogResult.Cancel);
+            App.Answer<FrmProtokolN13>(DialogResult.Cancel);
             App.End(Main, started);
         }
         finally
@@ -205,10 +228,10 @@ public class DeviceTests
         }
     }
 
-    static void AddInspection(DeviceInfo device, string riso)
+    static void AddInspection(DeviceInfo device, string riso, string norm = "N1")
     {
         DataStorage dane = new DataStorage();
-        dane.AddOrEditField("POM_Norma", "N1");
+        dane.AddOrEditField("POM_Norma", norm);
         dane.AddOrEditField("POM_NR_BADANIA", "1");
         dane.AddOrEditField("POM_DataPomiaru2", DateTime.Today.ToString("yyyy-MM-dd"));
         dane.AddOrEditField("POM_MW_RISO", riso);

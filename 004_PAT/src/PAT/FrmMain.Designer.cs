@@ -167,7 +167,7 @@ namespace PAT
                 PAT.Dane.FrmProtokol fp = null;
                 DataStorage dane = new DataStorage();
                 dane.AddFieldsFromDgv(Dgv.CurrentRow);
-                SwitchWindowN(ref dane, ref fp, EditMode.ReadOnly, fbadania);
+                fp = fbadania.OpenFormProtocol(ref dane, EditMode.ReadOnly);
                 if (fp != null)
                 {
                     fp.ShowDialog();

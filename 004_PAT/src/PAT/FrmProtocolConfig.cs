@@ -121,8 +121,9 @@ namespace PAT
             this.newChanges(sender);
         }
         /// <summary>
-        /// Runs on CellEndEdit and rewrites the limit as sign, number, multiplier, unit. If the
-        /// unit is Ω, "&gt;2,5MΩ" becomes "&gt;2.5MΩ" and "7" becomes "&lt;7Ω".
+        /// Runs on CellEndEdit and rewrites the limit as sign, number, multiplier, unit; a unit that
+        /// holds the multiplier gets no second one. If the unit is Ω, "&gt;2,5MΩ" becomes "&gt;2.5MΩ"
+        /// and "7" becomes "&lt;7Ω"; if it is MΩ, "&gt;1" becomes "&gt;1MΩ".
         /// </summary>
         private void dgv_AddLimits(object sender, DataGridViewCellEventArgs e)
         {
@@ -150,7 +151,7 @@ namespace PAT
                         // tests for an empty value. A limit with no digits is cleared.
                         if (!value.EndsWith(unit) && value.Length > 0)
                         {
-                            cell.Value = prefix + value + factor + unit;
+                            cell.Value = prefix + value + (unit.StartsWith(factor) ? "" : factor) + unit;
                         }
                         else
                         {
@@ -164,8 +165,8 @@ namespace PAT
         {
             // default for no prefix
             string prefix = "<";
-            // Values of two characters or fewer always get "<".
-            if (cellValue.Length > 2)
+            // A one-character value cannot hold both a sign and a number, so it gets "<".
+            if (cellValue.Length > 1)
             {
                 if (cellValue.StartsWith("<"))
                 {
@@ -429,6 +430,9 @@ namespace PAT
             dgv.Rows.Clear();
             dict.Clear();
             this.FillDataGridView(sortedList, 1);
+            // The first row's check box goes into edit as the row is added, before it holds its value;
+            // dropping that edit keeps the next click from committing it to the first row.
+            dgv.CancelEdit();
             dgv.Refresh();
             this.Refresh();
         }
@@ -519,6 +523,7 @@ namespace PAT
                         FillCell(value, setting, preset[i+2].ToString());
                     }
                 }
+                this.dgv.CancelEdit();
             }
         }
 

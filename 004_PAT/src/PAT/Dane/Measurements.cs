@@ -396,9 +396,10 @@ namespace PAT.Dane
         }
 
         /// <summary>
-        /// Builds the visible columns: NAZ_ID and the key are always first, then every parameter
-        /// marked visible for each norm in order. A parameter shown by several norms is kept only
-        /// under the first norm, which wins.
+        /// Builds the columns: NAZ_ID and the key are always first, then every parameter listed for
+        /// each norm in order, shown or hidden as its "visible" says (the hidden ones still reach
+        /// the read-only protocol). A parameter listed by several norms is kept only under the first
+        /// norm, which wins.
         /// </summary>
         void ReadColumnsList()
         {
@@ -414,12 +415,9 @@ namespace PAT.Dane
 
                 foreach (string ParameterName in parametersList)
                 {
-                    if (PAT.Program.ColumnsSetup.ReadStringExactValue(norma, ParameterName, "visible", "false") == "true")
+                    if (!columnList.DoesFieldExist(ParameterName))
                     {
-                        if (!columnList.DoesFieldExist(ParameterName))
-                        {
-                            columnList.AddField(ParameterName, norma);
-                        }
+                        columnList.AddField(ParameterName, norma);
                     }
                 }
             }

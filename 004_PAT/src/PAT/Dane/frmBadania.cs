@@ -900,7 +900,7 @@ namespace PAT.Dane
             return result;
         }//AutoSaveChanges
 
-        private FrmProtokol OpenFormProtocol(ref DataStorage dane, EditMode editMode)
+        internal FrmProtokol OpenFormProtocol(ref DataStorage dane, EditMode editMode)
         {
             // The protocol's field list comes from the column setup section for the norm.
             // POM_AdresKlienta is always appended to it.
