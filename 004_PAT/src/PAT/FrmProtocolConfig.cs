@@ -277,6 +277,9 @@ namespace PAT
             this.dgv.Rows[row].Cells[0].Value = checkboxValue == 1;
             this.dgv.Rows[row].Cells[1].Value = visibleText;
             this.dgv.Rows[row].Cells[2].Value = limit;
+            // The first row's check box goes into edit as the row is added, before it holds its value;
+            // dropping that edit keeps the next click from committing it to the first row.
+            this.dgv.CancelEdit();
         }
         /// <summary>
         /// The list is cleared even when no presets exist.
@@ -430,9 +433,6 @@ namespace PAT
             dgv.Rows.Clear();
             dict.Clear();
             this.FillDataGridView(sortedList, 1);
-            // The first row's check box goes into edit as the row is added, before it holds its value;
-            // dropping that edit keeps the next click from committing it to the first row.
-            dgv.CancelEdit();
             dgv.Refresh();
             this.Refresh();
         }
@@ -523,7 +523,6 @@ namespace PAT
                         FillCell(value, setting, preset[i+2].ToString());
                     }
                 }
-                this.dgv.CancelEdit();
             }
         }
 
