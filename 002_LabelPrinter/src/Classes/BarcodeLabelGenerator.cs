@@ -191,6 +191,7 @@ namespace LabelPrinter.Classes
                     using (Brush brush = new SolidBrush(Color.Black))
                     {
                         graphics.DrawString(labelLine, font, brush, GetTextLineRectangle(point, pageBounds), new StringFormat());
+                        point.Y += font.GetHeight(graphics);
                     }
                 }
                 return;
@@ -272,6 +273,7 @@ namespace LabelPrinter.Classes
                 using (Brush brush3 = new SolidBrush(Color.Black))
                 {
                     graphics2.DrawString(labelLine2, font3, brush3, GetTextLineRectangle(point3, pageBounds2), new StringFormat());
+                    point3.Y += font3.GetHeight(graphics2);
                 }
             }
         }
