@@ -75,18 +75,18 @@ namespace LabelPrinter.Classes
                 {
                     document.PrinterSettings.PrinterName = printerName;
                 }
+            }
 
-                // This is an exact comparison, unlike the substring matching elsewhere. Paper
-                // units are hundredths of an inch, so this page is 2.44 by 1.00 inches.
-                // GenerateEmptyDocument later replaces these margins with 3 on every side.
-                if(document.PrinterSettings.PrinterName == SupportedPrinters.BrotherQL720)
-                {
-                    PaperSize papersize = new PaperSize("Custom", 244, 100);
-                    papersize.RawKind = (int)PaperKind.Custom;
-                    document.DefaultPageSettings.PaperSize = papersize;
-                    document.DefaultPageSettings.Margins = new Margins(10, 10, 5, 10);
-                    document.DefaultPageSettings.Landscape = false;
-                }
+            // This is a substring comparison, like the matching elsewhere. Paper
+            // units are hundredths of an inch, so this page is 2.44 by 1.00 inches.
+            // GenerateEmptyDocument later replaces these margins with 3 on every side.
+            if(document.PrinterSettings.PrinterName.Contains(SupportedPrinters.BrotherQL720))
+            {
+                PaperSize papersize = new PaperSize("Custom", 244, 100);
+                papersize.RawKind = (int)PaperKind.Custom;
+                document.DefaultPageSettings.PaperSize = papersize;
+                document.DefaultPageSettings.Margins = new Margins(10, 10, 5, 10);
+                document.DefaultPageSettings.Landscape = false;
             }
 
             // Checked again after the override. Callers get null, not a document, when no
