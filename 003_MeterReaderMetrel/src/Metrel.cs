@@ -276,9 +276,10 @@ namespace MeterReader.Metrel
                 }
                 catch
                 {
-                    // The lock is released here but execution goes on to GetDatas and a second
-                    // Exit below.
+                    // The lock is released here and the read ends with an error.
                     System.Threading.Monitor.Exit(SerialPortCom);
+                    if (endReadDataHandler != null) endReadDataHandler(MeterReadResult.Error);
+                    return;
                 }
                 #endregion"Open port"
 
@@ -368,19 +369,21 @@ namespace MeterReader.Metrel
                         try
                         {
                             var message = "";
+                            var block = "";
                             do
                             {
                                 // Polling every 200 ms collects the reply in pieces; the loop ends
-                                // once more than three characters arrive, on abort, or when the
-                                // timer clears breakTime.
+                                // once more than three characters have arrived and a poll brings
+                                // nothing new, on abort, or when the timer clears breakTime.
+                                // Only pending data is read: Mono's ReadExisting waits for data.
                                 Thread.Sleep(200);
-                                var block = this.serialPort.ReadExisting();
+                                block = this.serialPort.BytesToRead > 0 ? this.serialPort.ReadExisting() : "";
                                 if (block.Length > 0)
                                 {
                                     message = message + block;
                                 }
                             }
-                            while (!_AbortThread && breakTime && message.Length <= 3);
+                            while (!_AbortThread && breakTime && (message.Length <= 3 || block.Length > 0));
                             sbOdp.Append(message);
 
                             ClosePort();
