@@ -265,16 +265,9 @@ namespace MeterReader.Metrel
                         base.SerialPortCom.Close();
                     }
 
-                    try
+                    if (!base.SerialPortCom.IsOpen)
                     {
-                        if (!base.SerialPortCom.IsOpen)
-                        {
-                            base.SerialPortCom.Open();
-                        }
-                    }
-                    catch
-                    {
-                        Monitor.Exit(base.SerialPortCom);
+                        base.SerialPortCom.Open();
                     }
 
                     this.SetStatusByEvent("PREPARING");
