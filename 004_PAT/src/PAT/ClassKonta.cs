@@ -32,7 +32,7 @@ namespace PAT
             List<string> sections = fileUserXml.ReadeSection("UserName");
             if (sections.Count == 0)
             {
-                loggedIn = false;
+                loggedIn = true;
                 userType = 0;
                 loggedUser = "";
             }
