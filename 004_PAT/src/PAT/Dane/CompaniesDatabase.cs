@@ -485,19 +485,19 @@ namespace PAT.Dane
                     // this order required.
                     using (OleDbCommand comm = new OleDbCommand(command, conn))
                     {
-                        comm.Parameters.Add("FIR_Nazwa", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Nazwa", OleDbType.Char, 255);
                         comm.Parameters["FIR_Nazwa"].Value = name;
-                        comm.Parameters.Add("FIR_Miasto", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Miasto", OleDbType.Char, 255);
                         comm.Parameters["FIR_Miasto"].Value = city;
-                        comm.Parameters.Add("FIR_Ulica", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Ulica", OleDbType.Char, 255);
                         comm.Parameters["FIR_Ulica"].Value = street;
-                        comm.Parameters.Add("FIR_Kod", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Kod", OleDbType.Char, 255);
                         comm.Parameters["FIR_Kod"].Value = cityCode;
-                        comm.Parameters.Add("FIR_Telefon", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Telefon", OleDbType.Char, 255);
                         comm.Parameters["FIR_Telefon"].Value = phoneNumber;
-                        comm.Parameters.Add("FIR_Email", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_Email", OleDbType.Char, 255);
                         comm.Parameters["FIR_Email"].Value = email;
-                        comm.Parameters.Add("FIR_CompanyCode", OleDbType.Char, 50);
+                        comm.Parameters.Add("FIR_CompanyCode", OleDbType.Char, 255);
                         comm.Parameters["FIR_CompanyCode"].Value = companyCode;
                         comm.Parameters.Add("FIRk_1_ID", OleDbType.Char, 50);
                         comm.Parameters["FIRk_1_ID"].Value = ID;
