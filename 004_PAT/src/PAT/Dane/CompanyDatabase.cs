@@ -368,7 +368,17 @@ namespace PAT.Dane
             {
                 Logger.LogError("removeDefaultDepartment failed");
                 Logger.LogError(ex);
-                trans.Rollback();
+                try
+                {
+                    if (trans != null)
+                    {
+                        trans.Rollback();
+                    }
+                }
+                catch (Exception rollbackEx)
+                {
+                    Logger.LogError(rollbackEx);
+                }
             }
             return result;
         }
@@ -428,7 +438,17 @@ namespace PAT.Dane
             {
                 Logger.LogError("renumberExistsDepartments failed");
                 Logger.LogError(ex);
-                trans.Rollback();
+                try
+                {
+                    if (trans != null)
+                    {
+                        trans.Rollback();
+                    }
+                }
+                catch (Exception rollbackEx)
+                {
+                    Logger.LogError(rollbackEx);
+                }
             }
             return result;
         }
@@ -588,7 +608,10 @@ namespace PAT.Dane
 
         private void DoNinthUpdate()
         {
-            AddNewNarzedziaColumn("NAZ_BarCode", maxLength);
+            if (!AddNewNarzedziaColumn("NAZ_BarCode", maxLength))
+            {
+                return;
+            }
             this.UpdateDbVersion("9");
         }
 
