@@ -79,8 +79,10 @@ namespace PAT.Dane
             try
             {
                 SetConnectionString(ConnectionString);
-                // This connection is kept open across ValueNeed calls and is only closed in
-                // Dispose, while the list loads use short-lived connections of their own.
+                // This connection is kept open across ValueNeed calls and is closed in Dispose or
+                // when replaced, while the list loads use short-lived connections of their own.
+                if (_connection != null)
+                    _connection.Dispose();
                 _connection = new OleDbConnection(ConnectionString);
                 SetValueNeedSQLCommand(ValueNeedSqlCommand);
                 SetSQLCommand(AssociationListSqlCommand);
@@ -101,6 +103,8 @@ namespace PAT.Dane
         protected void DataCacheHandlerReinitialize(string AssociationListSqlCommand, OleDbCommand OleDbCommand, string ValueNeedSqlCommand, string ConnectionString)
         {
             SetConnectionString(ConnectionString);
+            if (_connection != null)
+                _connection.Dispose();
             _connection = new OleDbConnection(ConnectionString);
             SetValueNeedSQLCommand(ValueNeedSqlCommand);
             ClearCache();
@@ -178,7 +182,7 @@ namespace PAT.Dane
                     return valueNeed;
                 }
 
-                if (!cache.ContainsKey(key))
+                if (!NotImageColumn(column) || !cache.ContainsKey(key))
                 {
                     if (_connection.State == ConnectionState.Closed)
                         _connection.Open();
