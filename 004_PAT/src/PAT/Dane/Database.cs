@@ -243,6 +243,7 @@ namespace PAT.Dane
 
         public void Dispose()
         {
+            if (BazaDaneConnectionString == null) { return; }
             BazaDaneConnectionString.Close();
             BazaDaneConnectionString.Dispose();
         }
