@@ -34,10 +34,9 @@ namespace PAT.Dane
         protected override void OperationsOnCellString(ref string cell, string columnName)
         {
             base.OperationsOnCellString(ref cell, columnName);
-            if (columnName == "NAZ_DataKolejnegoBadania")
+            if (columnName == "NAZ_DataKolejnegoBadania" && !string.IsNullOrEmpty(cell))
             {
-                // DateTime.Parse throws on an empty cell, for example a device with no next test
-                // date, and ValueNeed then logs the error and returns an empty string.
+                // An empty cell, for example a device with no next test date, is left as it is.
                 cell = DateTime.Parse(cell).ToShortDateString();
             }
         }
