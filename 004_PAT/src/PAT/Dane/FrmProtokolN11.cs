@@ -128,6 +128,7 @@ namespace PAT.Dane
         protected override void AddChildEvents()
         {
             POM_TF_TFUP_Checked.Click += new EventHandler(onIconTrueFalse_Click);
+            POM_TF_TUZWP_Checked.Click += new EventHandler(onIconTrueFalse_Click);
         }
 
         #endregion
