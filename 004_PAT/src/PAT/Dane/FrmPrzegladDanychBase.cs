@@ -871,12 +871,12 @@ namespace PAT.Dane
                             }
 
                             // This pass assigns every row again, so the grid flag left at the end
-                            // follows the barcode comparison alone. If the grid has no POM_BarCode
+                            // is cleared when either the serial or the barcode matches. If the grid has no POM_BarCode
                             // column this throws, and the inner catch keeps the flags set by the
                             // serial pass.
                             foreach (DataGridViewRow row in this.dgv.Rows)
                             {
-                                if (barcodesIDs.Contains(row.Cells["POM_BarCode"].Value.ToString()))
+                                if (IDs.Contains(row.Cells["POM_NrIdentUrzadenia"].Value.ToString()) || barcodesIDs.Contains(row.Cells["POM_BarCode"].Value.ToString()))
                                 {
                                     row.Cells["POM_DevNotInDB"].Value = false;
                                 }
