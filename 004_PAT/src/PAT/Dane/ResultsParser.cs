@@ -414,7 +414,7 @@ namespace PAT.Dane
             {
                 if (value.Length > maxLength)
                 {
-                    value = value.PadRight(maxLength);
+                    value = value.Substring(0, maxLength);
                 }
                 if (Command.Parameters.Contains("@" + field) == false)
                 {
@@ -445,7 +445,7 @@ namespace PAT.Dane
             {
                 if (value.Length > maxLength)
                 {
-                    value = value.PadRight(maxLength);
+                    value = value.Substring(0, maxLength);
                 }
                 Command.Parameters["@" + field].Value = value;
             }
