@@ -890,6 +890,10 @@ namespace PAT.Dane
                     AddDefaultVeldatecCode(dane);
                 }
                 FrmProtokol frmChild = OpenFormProtocol(ref dane, editMode);
+                if (frmChild == null)
+                {
+                    return result;
+                }
                 frmChild.AcceptChanges();
 
                 increaseMeasurementsCount(dane);
