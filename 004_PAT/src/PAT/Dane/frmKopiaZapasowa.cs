@@ -303,6 +303,7 @@ public class frmKopiaZapasowa : Form
                     // 4096-byte chunk adds 4 and a 1000-byte tail adds 0.
                     progressBar1.Value += sourceBytes / 1024;
                     progressBar1.Refresh();
+                    Application.DoEvents();
                 }
             }
         }
@@ -422,9 +423,9 @@ public class frmKopiaZapasowa : Form
             progressBar1.EndColor = Color.LimeGreen;
             progressBar1.Refresh();
 
-            // Keeps the path up to and including the last separator, so entry names begin with the
-            // database folder's own name. For example, "C:\Data\Db" gives "C:\Data\", and
-            // "C:\Data\Db\a.mdb" becomes the entry "Db\a.mdb".
+            // PathToDatabase ends with a separator, so this keeps the whole folder path and entry
+            // names are relative to the database folder: with "C:\Data\Db\", the file
+            // "C:\Data\Db\a.mdb" becomes the entry "a.mdb", which the restore extracts back there.
             string folderOffset = folder.Substring(0, folder.LastIndexOfAny("\\/".ToCharArray()) + 1);
             var files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories);
             // The total size in KiB is the progress maximum, so WriteToZip must add progress in
