@@ -126,7 +126,7 @@ namespace PAT.Dane
             
             if (result != MeterReadResult.OK)
             {
-                labelCounterData.ForeColor = Color.Red;
+                this.Invoke(new Action(() => labelCounterData.ForeColor = Color.Red));
 
                 if (progressBar1.InvokeRequired)
                 {
@@ -143,22 +143,22 @@ namespace PAT.Dane
                 {
                     // Passing false rebuilds only the port list. The meter objects and their event
                     // subscriptions stay; passing true would create new plug-in instances.
-                    LoadMetersAndPorts(false);  //odswieze liste portow
+                    this.Invoke(new Action(() => LoadMetersAndPorts(false)));  //odswieze liste portow
                 }
             }
             else // read ok
             {
-                labelCounterData.ForeColor = SystemColors.MenuText;
+                this.Invoke(new Action(() => labelCounterData.ForeColor = SystemColors.MenuText));
 
                 if (progressBar1.InvokeRequired)
                 {
                     progressBar1.Invoke(new DelegateProgressBarValue(ProgressBarResultOK));
                 }
 
-                labelCOM.Enabled = true;
-                comboBoxCOM.Enabled = true;
-                comboboxMeters.Enabled = true;
-                ButtonStart.Enabled = true;
+                this.labelCOM.Invoke(new DelegateEnable(this.EnableControl), labelCOM, true);
+                this.comboBoxCOM.Invoke(new DelegateEnable(this.EnableControl), comboBoxCOM, true);
+                this.comboboxMeters.Invoke(new DelegateEnable(this.EnableControl), comboboxMeters, true);
+                this.ButtonStart.Invoke(new DelegateEnable(this.EnableControl), ButtonStart, true);
 
                 if (patMeter != null)
                 {
