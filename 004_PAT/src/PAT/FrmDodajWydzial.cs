@@ -438,13 +438,20 @@ namespace PAT
             }
             else
             {
-                GlassTextBoxMiasto.Text = firma.City;
-                GlassTextBoxUlica.Text = firma.Street;
-                GlassTextBoxKodPocztowy.Text = firma.PostCode;
-                GlassTextBoxTelefon.Text = firma.PhoneNumber;
-                GlassTextBoxEmail.Text = firma.Email;
-                // The name is left empty, so OK stays disabled until one is typed.
-                GlassTextBoxNazwa.Focus();
+                // The company data is set after construction, so it is read when the form loads.
+                Load += delegate
+                {
+                    if (firma != null)
+                    {
+                        GlassTextBoxMiasto.Text = firma.City;
+                        GlassTextBoxUlica.Text = firma.Street;
+                        GlassTextBoxKodPocztowy.Text = firma.PostCode;
+                        GlassTextBoxTelefon.Text = firma.PhoneNumber;
+                        GlassTextBoxEmail.Text = firma.Email;
+                    }
+                    // The name is left empty, so OK stays disabled until one is typed.
+                    GlassTextBoxNazwa.Focus();
+                };
             }
         }
 
