@@ -268,13 +268,14 @@ namespace PAT
                     {
                         try
                         {
-                            // A failed move is only logged, and the new database is then created
-                            // in the old Baza folder.
+                            // A failed move is reported, and no new database is created in the old
+                            // Baza folder.
                             Directory.Move(bazaPath, temp_baza_name);
                         }
                         catch(Exception exx)
                         {
-                            Logger.LogError(exx);
+                            Logger.LogAndDisplayExErrorMessage(exx);
+                            return;
                         }
                     }
                 }
