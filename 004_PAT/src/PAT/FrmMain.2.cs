@@ -151,7 +151,10 @@ namespace PAT
             if (Dgv.DeviceCache != null )
                 Dgv.DeviceCache.DeviceDataCacheHandlerReinitialize(DataAccessCommand, DataSelPom);
             else
+            {
                 Dgv.DeviceCache = new PAT.Dane.DeviceDataCacheHandler(DataAccessCommand);
+                Dgv.DeviceCache.DeviceDataCacheHandlerReinitialize(DataAccessCommand, DataSelPom);
+            }
         }
 
         /// <summary>
