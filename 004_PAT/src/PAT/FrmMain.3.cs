@@ -319,9 +319,9 @@ namespace PAT
                     int activeRow = Dgv.CurrentCell.RowIndex;
                     this.SuspendLayout();
                     Dgv.SuspendLayout();
-                    // The id comes from SelectedRows[0]. When only a cell is selected,
-                    // SelectedRows is empty and this index throws.
-                    Program.CompanyDatabase.DeleteDevice(Dgv.SelectedRows[0].Cells["NAZk_1_ID"].Value.ToString());
+                    // The id comes from the current row, which also works when only a cell is
+                    // selected and SelectedRows is empty.
+                    Program.CompanyDatabase.DeleteDevice(Dgv.Rows[activeRow].Cells["NAZk_1_ID"].Value.ToString());
                     Dgv.ClearSelection();
 
                     // Row 0 is not selected again after a delete; any other row is clamped to the
@@ -347,9 +347,9 @@ namespace PAT
             else if (UserConfirmsDeviceDeletion())
             {
                 int activeRow = Dgv.CurrentRow.Index;
-                // When the current row is the first one, the multi-delete is abandoned even though
-                // the user has already confirmed it.
-                if (activeRow < 1)
+                // A negative index means there is no valid current row, so the multi-delete is
+                // abandoned.
+                if (activeRow < 0)
                 {
                     this.Cursor = Cursors.Default;
                     return;
