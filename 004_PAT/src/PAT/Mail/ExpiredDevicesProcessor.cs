@@ -66,7 +66,7 @@ namespace PAT.Mail
             AddCompanyInfoColumns(ExpiredDevices);
             
             // Steps by two because each company takes an ID slot and a name slot.
-            for (int i = 0; i < _Companies.Count; i += 2)
+            for (int i = 0; _Companies != null && i < _Companies.Count; i += 2)
             {
                 DataTable CompanyExpiredDevices = GetCompanyExpiredDevices(_Companies[i], _Companies[i + 1]);
                 if (CompanyExpiredDevices != null && CompanyExpiredDevices.Rows.Count > 0)
