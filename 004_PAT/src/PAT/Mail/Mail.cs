@@ -27,8 +27,8 @@ namespace PAT.Mail
         }
 
         /// <summary>
-        /// If the addresses are malformed, the error is shown and _message stays null, yet the SMTP
-        /// client is still built. Body, and Send with valid settings, then act on a null message.
+        /// If the addresses are malformed, the error is shown and _message keeps its body, subject and
+        /// encodings but lacks the addresses that failed, yet the SMTP client is still built.
         /// </summary>
         public Mail(ConnectionSettings Settings)
         {
@@ -37,14 +37,16 @@ namespace PAT.Mail
             // Przygotowanie odbiorców
             try
             {
-                _message = new MailMessage(_settings.Sender, _settings.Recipient);
-                // A copy goes to the account user name, so Add throws if UserName is empty or not
-                // a valid address.
-                _message.Bcc.Add(Settings.UserName);
+                _message = new MailMessage();
                 _message.BodyEncoding = Encoding.UTF8;
                 _message.SubjectEncoding = Encoding.UTF8;
                 _message.Body = string.Empty;
                 _message.Subject = Program.Lang.ReadString("MailMessage", "Subject", "!!!");
+                _message.From = new MailAddress(_settings.Sender);
+                _message.To.Add(_settings.Recipient);
+                // A copy goes to the account user name, so Add throws if UserName is empty or not
+                // a valid address.
+                _message.Bcc.Add(Settings.UserName);
             }
             catch (FormatException fe)
             {
@@ -94,7 +96,7 @@ namespace PAT.Mail
         // Sprawdza czy pierwszy parametr w parametr o formacie email
         internal static bool TextIsEmailAddress(string text)
         {
-            Regex rEmail = new Regex(@"^[A-Za-z0-9](([_\.\-]?[a-zA-Z0-9]+)*)@([A-Za-z0-9]+)(([\.\-]?[a-zA-Z0-9]+)*)\.([A-Za-z]{2,})$");
+            Regex rEmail = new Regex(@"^[A-Za-z0-9]+(([_\.\-][a-zA-Z0-9]+)*)@([A-Za-z0-9]+)(([\.\-][a-zA-Z0-9]+)*)\.([A-Za-z]{2,})$");
             return rEmail.IsMatch(text.Trim());
         }
 
