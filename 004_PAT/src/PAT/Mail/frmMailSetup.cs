@@ -148,10 +148,12 @@ namespace PAT.Mail
         private void BackgroundMailSender_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A close request during a test only sets the cancellation flag, and DoWork never
-            // reads it, so the send still runs to the end. When it finishes this branch leaves the
-            // wait image and the disabled controls as they are.
+            // reads it, so the send still runs to the end. When it finishes this branch re-enables
+            // the controls and hides the wait image.
             if (BackgroundMailSender.CancellationPending)
             {
+                EnableControls();
+                imgWait.Visible = false;
             }
             else
             {
