@@ -82,11 +82,12 @@ namespace PAT
             
 
             string columnName = string.Empty;
-            columnName = ((DataGridView)sender).Columns[e.ColumnIndex].Name;
+            if (e.ColumnIndex >= 0)
+                columnName = ((DataGridView)sender).Columns[e.ColumnIndex].Name;
 
             if (ActualView == Dane.Views.DeviceView)
             {
-                if (e.RowIndex >= 0)
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
                 {
                     if (columnName.Length > 0 && columnName == "Image")
                     {
