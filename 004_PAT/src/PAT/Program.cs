@@ -336,6 +336,8 @@ namespace PAT
                 {
                     Logger.LogError(ex);
                     MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
+                    Application.Exit();
+                    return;
                 }
 
                 try
