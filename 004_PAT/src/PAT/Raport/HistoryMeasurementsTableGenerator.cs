@@ -284,16 +284,13 @@ namespace PAT.Raport
 
                 span = 2;
                 // The merged-column count adds span - 1 for each merged cell, so list count plus
-                // this count gives the number of grid columns used. Here 1 + 3 cells of span 2 +
-                // 12 + 1 cell of span 3 gives 17 cells + 5 = 22.
+                // this count gives the number of grid columns used. Here 1 + 2 cells of span 2 +
+                // 11 + 1 cell of span 2 + 1 cell of span 3 gives 16 cells + 5 = 21.
                 ile_scalone_kolumny += (int)span - 1;
                 s.TextAlign = "Left";// od teraz num text leftem
                 s.Obramowanie_bottom = "Solid";
                 s.KolorObramowania_left = Report.SilverColor;
                 s.FontSize = Report.FontSize; // wracamy do normalnej wielkości fontu
-                tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
-                span = 2;
-                ile_scalone_kolumny += (int)span - 1;
                 tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
                 span = 2;
                 ile_scalone_kolumny += (int)span - 1;
@@ -313,6 +310,8 @@ namespace PAT.Raport
                 tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
                 tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
                 tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
+                span = 2;
+                ile_scalone_kolumny += (int)span - 1;
                 tableCellList.Add(CreateTableDetailsTekstCell(span, "", s.ToStyl()));
                 
                 span = 3;
@@ -660,7 +659,7 @@ namespace PAT.Raport
 
             textbox.Name = "TableDetailsTekstCell_" + Numeracja_Komorek;
            
-            textbox.Items = new object[] { tekst, styl, false };
+            textbox.Items = new object[] { ReturnValue(tekst, czy_tabla), styl, false };
             textbox.ItemsElementName = new Rdl.ItemsChoiceType14[] {
                             Rdl.ItemsChoiceType14.Value,
                             Rdl.ItemsChoiceType14.Style,
