@@ -253,12 +253,12 @@ namespace PAT.Raport
                                                                    Report.CreateStyle(null,null,"Center",null,null,Report.Obramowanie("Solid","Solid","Solid","Solid")))
                                                };
                     break;
-                // This row has its own label, but its value is read from the same field as row 22.
+                // This row has its own label and reads its value from its own field.
                 case 23:
                     cells.TableCell = new Rdl.TableCellType[]{
                                                    CreateTableCell(0,Numeracja_Komorek,Program.Lang.ReadString("N00","POM_MW_TWN","!!!"),
                                                                    Report.CreateStyle(null,null,null,"Bold",null,Report.Obramowanie("Solid","Solid","Solid","Solid"))),
-                                                   CreateTableCell(0,Numeracja_Komorek,GetFunctionalValue("POM_MW_T"),
+                                                   CreateTableCell(0,Numeracja_Komorek,GetFunctionalValue("POM_MW_TWN"),
                                                                    Report.CreateStyle("Arial",null,"Center",null,null,Report.Obramowanie("Solid","Solid","Solid","Solid"))),
                                                    CreateTableCell(2,Numeracja_Komorek,"",
                                                                    Report.CreateStyle(null,null,"Center",null,null,Report.Obramowanie("Solid","Solid","Solid","Solid")))
