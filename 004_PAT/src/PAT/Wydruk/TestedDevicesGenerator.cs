@@ -70,10 +70,8 @@ namespace PAT.Wydruk
 				TestedDevicesGenerator _GeneratorRaportu = new TestedDevicesGenerator(columnsList);
 				Report.demo = _demo;
 				_GeneratorRaportu.lista_narzedzi = _lista_narzedzi.Tables[0];
-				// Table 1 is read by row index in parallel with table 0 in
-				// CreateLastMeasurementCells. Both tables must therefore hold the same number of
-				// rows in the same order. It is also searched by NAZ_ID when looking up dates and
-				// results.
+				// Table 1 is searched by NAZ_ID when looking up dates, results and the readings
+				// printed in CreateLastMeasurementCells.
 				_GeneratorRaportu.lastMeasurements = _lista_narzedzi.Tables[1];
 				_GeneratorRaportu.wykonawca = _wykonawca;
 				_GeneratorRaportu.zleceniodawca = _zleceniodawca;
@@ -320,11 +318,12 @@ namespace PAT.Wydruk
 			string resultString = Program.Lang.ReadStringFromValue("N00", "POM_TF_TUZWP", "symbol", "") ;
 			resultString += ": " +  GetResultOfMeasurement(lista_narzedzi.Rows[rowNum]["NAZk_1_ID"].ToString()) + "  ";
 
+			var toolId = lista_narzedzi.Rows[rowNum]["NAZk_1_ID"].ToString();
+			var measurementRow = lastMeasurements.Rows.Cast<DataRow>().FirstOrDefault(r => r["NAZ_ID"].ToString() == toolId);
 			foreach (var columnName in usedColumns)
 			{
-				// rowNum indexes lastMeasurements directly, not by NAZ_ID. The row must match the
-				// same tool in lista_narzedzi.
-				var pomiar = lastMeasurements.Rows[rowNum][columnName].ToString().Replace("+", "").Replace(" ", "");
+				// The measurement row is found by NAZ_ID. A tool without one shows only its result.
+				var pomiar = measurementRow == null ? "" : measurementRow[columnName].ToString().Replace("+", "").Replace(" ", "");
 
 				// Empty values are left out, so a tool with no readings shows only its result.
 				if (!string.IsNullOrEmpty(pomiar))
