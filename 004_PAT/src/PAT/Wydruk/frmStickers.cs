@@ -365,6 +365,10 @@ namespace PAT.Wydruk
                 Measurements measurements = new Measurements(ID);
                 // The sticker shows only the last row of the measurements table.
                 int lastMeasurementIndex = measurements.Table.Rows.Count - 1;
+                if (lastMeasurementIndex < 0)
+                {
+                    return null;
+                }
                 EvidenceN = measurements.Device.NumerEwidencyjny;
                 SN = measurements.Device.NumerSeryjny;
                 testDate = measurements.Table.Rows[lastMeasurementIndex]["POM_DataPomiaru2"].ToString();
