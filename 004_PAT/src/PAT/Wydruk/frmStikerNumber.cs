@@ -84,8 +84,9 @@ namespace PAT.Wydruk
             }
             else
             {
-                // Only the preview is cleared; StickersColor keeps the last picked colour.
+                // The preview is cleared and StickersColor goes back to the default.
                 panelColor.BackColor = System.Drawing.Color.Transparent;
+                Program.Settings.StickersColor = Settings.StickersDefaultColor;
             }
         }
 
