@@ -100,7 +100,7 @@ public static class Pomocnicza
             // per-norm legend.
             if (kolumna.nazwa_pola == "POM_Norma" ||
                 kolumna.nazwa_pola == "POM_NR_BADANIA" ||
-                kolumna.nazwa_pola == "POM_MieRNIK" ||
+                kolumna.nazwa_pola == "POM_MIERNIK" ||
                 kolumna.nazwa_pola == "POM_POMIAROWIEC" ||
                 kolumna.nazwa_pola == "POM_DataPomiaru2" ||
                 kolumna.nazwa_pola == "POM_CzasPomiaru2" ||
