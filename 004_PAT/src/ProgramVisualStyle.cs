@@ -502,6 +502,9 @@ class ProgramVisualStyle
 					for (int in_slash = 1; in_slash <= rysuj_ile_razy; in_slash++) //tekst z cieniem wiele razy
 					{
 						lista = linie[in_row];
+						poprawka_czcionki = _czcionka.Size;
+						przesuniecie_pozycji_y = 0;
+						czcionkaPoprawiona = new Font(_czcionka.FontFamily, poprawka_czcionki, _czcionka.Style);
 						if (lista.Length > 0 && lista[0].Length > 0)
 						{
 							// A line whose first token is empty (the text started with '/') makes
@@ -579,7 +582,8 @@ class ProgramVisualStyle
 									case "n":
 										if (ix_lista + 1 < lista.Length)
 										{
-											lista[ix_lista + 1] = "/" + lista[ix_lista + 1];
+											if (in_slash == 1)
+												lista[ix_lista + 1] = "/" + lista[ix_lista + 1];
 											przesuniecie_pozycji_x -= 3;
 										}
 										break;
