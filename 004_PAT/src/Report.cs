@@ -97,6 +97,7 @@ public class Report
 		XmlSerializer xs = new XmlSerializer(typeof(Rdl.Report));
 		try
 		{
+			Top = 0;
 			Report r = new Report();
 			Rdl.Report rdl = r.CreateRaport();
 			if (rdl != null)
@@ -1063,8 +1064,6 @@ public class Report
 			ItemsElementName = new ItemsChoiceType12[]
             {
                 ItemsChoiceType12.ReportItems,
-				ItemsChoiceType12.Left,
-				ItemsChoiceType12.Top,
 				ItemsChoiceType12.Width,
 				ItemsChoiceType12.Height
             }
@@ -1228,8 +1227,6 @@ public class Report
 			ItemsElementName = new ItemsChoiceType12[]
             {
                 ItemsChoiceType12.ReportItems,
-				ItemsChoiceType12.Left,
-				ItemsChoiceType12.Top,
 				ItemsChoiceType12.Width,
 				ItemsChoiceType12.Height
             }
