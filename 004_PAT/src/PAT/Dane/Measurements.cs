@@ -759,7 +759,7 @@ namespace PAT.Dane
                             {
                                 if (SqlValue[i].Length > maxLength)
                                 {
-                                    SqlValue[i] = SqlValue[i].PadRight(maxLength);
+                                    SqlValue[i] = SqlValue[i].Substring(0, maxLength);
                                 }
                                 command1.Parameters.Add("@" + SqlColumn[i], OleDbType.Char, maxLength);
                                 command1.Parameters["@" + SqlColumn[i]].Value = SqlValue[i];
