@@ -99,10 +99,15 @@ public class DeviceTests
         App.Call(Main, "onDgvDeviceAndTools_CellMouseDoubleClick", Dgv, new DataGridViewCellMouseEventArgs(1, row(), 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
         Assert.Equal("", Device("T2-EV2").EmailDate);
 
-        Select(drill, copy);
+        // The user finds both by name and selects them upwards, so the first row is the current one.
+        App.Ui(() => App.Field<Control>(Main, "TextboxName").Text = "Wiertarka T2");
+        App.Call(Main, "onButtonSearch_Click", null, EventArgs.Empty);
+        App.Ui(() => { Dgv.CurrentCell = Dgv.Rows[0].Cells["NAZ_Nazwa"]; Dgv.SelectAll(); });
         started = App.Begin(Main, "onButtonDelete_Click", null, EventArgs.Empty);
         Yes();
         App.End(Main, started);
+        App.Ui(() => App.Field<Control>(Main, "TextboxName").Text = "");
+        App.Call(Main, "onButtonSearch_Click", null, EventArgs.Empty);
         Assert.Null(Device("T2-EV1"));
         Assert.Null(Device("T2-EV2"));
         Assert.DoesNotContain(App.Ui(() => Dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NAZ_Nazwa"].Value.ToString()).ToList()), n => n == "Wiertarka T2");
