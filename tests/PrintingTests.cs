@@ -16,7 +16,7 @@ using PAT.Wydruk;
 using Xunit;
 using ZXing;
 
-// Jobs 13-15 as the user starts them from the main window's print menu: stickers, labels and
+// Printing as the user starts it from the main window's print menu: stickers, labels and
 // label barcodes, the barcode sheet, for the devices selected in the grid.
 public class PrintingTests
 {

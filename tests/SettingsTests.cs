@@ -144,7 +144,7 @@ public class SettingsTests
         }
     }
 
-    // Job 16: options.
+    // Options.
     [Fact]
     public void SetupOkStoresTheOptionsAndTheMeterInTheDictionary()
     {
@@ -174,7 +174,7 @@ public class SettingsTests
         }
     }
 
-    // Job 16: database folder: a new empty folder gets a database with its first company; the demo button goes back.
+    // Database folder: a new empty folder gets a database with its first company; the demo button goes back.
     [Fact]
     public void DatabaseFolderNewCreatesADatabaseThereAndDemoReturns()
     {
@@ -204,7 +204,7 @@ public class SettingsTests
         });
     }
 
-    // Job 16: backup to a .pzc archive, then restore it: a device added after the backup is gone again.
+    // Backup to a .pzc archive, then restore it: a device added after the backup is gone again.
     [Fact]
     public void BackupWritesTheDatabaseAndRestoreBringsItBack()
     {
@@ -238,7 +238,7 @@ public class SettingsTests
         Assert.Null(Device(serial));
     }
 
-    // Job 16: mail setup: the form tests the connection against the server and OK stores the settings.
+    // Mail setup: the form tests the connection against the server and OK stores the settings.
     [Fact]
     public void MailSetupTestsTheConnectionAndStoresTheSettings()
     {
@@ -267,7 +267,7 @@ public class SettingsTests
             });
     }
 
-    // Job 16: accounts: the admin panel adds an inspector, makes it an admin, the new account logs in, then it is deleted.
+    // Accounts: the admin panel adds an inspector, makes it an admin, the new account logs in, then it is deleted.
     [Fact]
     public void AccountPanelAddsChangesTypeAndDeletesAnAccountThatCanLogIn()
     {
@@ -323,7 +323,7 @@ public class SettingsTests
         Assert.DoesNotContain(user, Program.AdminAccoount.Users);
     }
 
-    // Job 16: import devices from a tab-separated text file (the setup window closes after it).
+    // Import devices from a tab-separated text file (the setup window closes after it).
     [Fact]
     public void CsvImportAddsDevicesFromATabSeparatedFile()
     {
@@ -345,7 +345,7 @@ public class SettingsTests
         Assert.Null(Device("short"));
     }
 
-    // Job 16: import departments and devices from an .xls file through the column mapping form.
+    // Import departments and devices from an .xls file through the column mapping form.
     [Fact]
     public void XlsImportAddsTheDepartmentAndItsDevices()
     {
@@ -379,7 +379,7 @@ public class SettingsTests
         Assert.Equal(department, Program.CompanyDatabase.GetDepartmentName(device.ID_Wydzialu));
     }
 
-    // Job 18: the mail button lists the devices due within the reminder days, sends them (to the supervisor's
+    // The mail button lists the devices due within the reminder days, sends them (to the supervisor's
     // address, else to the set recipient), stamps their mail date, and the main window's count drops to none.
     [Fact]
     public void ExpiryRemindersAreMailedStampedAndCountedOnTheMainWindow()
@@ -417,7 +417,7 @@ public class SettingsTests
         App.Until(() => App.Ui(() => F<Control>(main, "ButtonMails").Text) == none);
     }
 
-    // Job 20: About shows the version and the (demo) registration; Register is refused and demo stays;
+    // About shows the version and the (demo) registration; Register is refused and demo stays;
     // the update check finds no new version; Help opens nothing for this program and the window stays.
     [Fact]
     public void AboutRegisterUpdateAndHelp()

@@ -6,7 +6,7 @@ using PAT;
 using PAT.Dane;
 using Xunit;
 
-// Jobs 2, 3, 4 and 6 through the main window's handlers and the dialogs they open.
+// Logging in and out, companies, departments and the search, through the main window's handlers and the dialogs they open.
 public class ShellTests
 {
     static readonly string Uid = DateTime.Now.Ticks.ToString("x");

@@ -9,7 +9,7 @@ using PAT;
 using PAT.Dane;
 using Xunit;
 
-// Transfer from a meter (job 9) and sending its results by mail (job 19), as a user does them:
+// Transfer from a meter and sending its results by mail, as a user does them:
 // the main window's Transfer button, the results window, the meter download dialog with the
 // Metrel plug-in the program loads itself, and the meter stand-in on a pseudo-terminal.
 public class TransferTests
