@@ -442,13 +442,13 @@ class ProgramVisualStyle
 				// Header text is split into lines on '\n' and each line into tokens on '/'; the
 				// escape "#47" is turned back into a literal slash only after splitting, so a
 				// slash inside text must be written as "#47".
-				string[] lista = text.ToString().Split((char)'\n');
+				string[] lista = text.ToString().Split('\n');
 				for (int i = 0; i < lista.Length; i++)
 				{
-					linie.Add(lista[i].Split((char)'/'));
-					for (int j = 0; j < linie[(int)linie.Count - 1].Length; j++)
+					linie.Add(lista[i].Split('/'));
+					for (int j = 0; j < linie[linie.Count - 1].Length; j++)
 					{
-						linie[(int)linie.Count - 1][j] = linie[(int)linie.Count - 1][j].Replace("#47", @"/");
+						linie[linie.Count - 1][j] = linie[linie.Count - 1][j].Replace("#47", @"/");
 					}
 				}
 
@@ -690,14 +690,14 @@ class ProgramVisualStyle
 				if (e.Value != null && e.Value.ToString().Length > 0)
 				{
 
-					String[] lista = e.Value.ToString().Split((char)'\n');
+					String[] lista = e.Value.ToString().Split('\n');
 					int ile_linii = lista.Length;
 					lista = null;
 
 					// Here the whole value is split on '/' without splitting it into lines first,
 					// so '\n' is used only to count lines for vertical centring.
 					bool mozliwa_komenda = e.Value.ToString()[0] == '/'; ;
-					lista = e.Value.ToString().Split((char)'/');
+					lista = e.Value.ToString().Split('/');
 					int index_y = 0;
 					int suma_szerokosci = 0;
 					int suma_wysokosci = 0;

@@ -460,7 +460,7 @@ namespace PAT
         {
             // Only space characters are removed, so a name of spaces alone, e.g. "   ", gives
             // length 0 and keeps OK disabled.
-            GlassButtonOK.Enabled = GlassTextBoxNazwa.Text.Replace(" ", "").Length > 0 ? true : false;
+            GlassButtonOK.Enabled = GlassTextBoxNazwa.Text.Replace(" ", "").Length > 0;
         }
 
         private void FrmDodajWydzial_KeyUp(object sender, KeyEventArgs e)
