@@ -148,13 +148,9 @@ namespace PAT
             // is used.
             DataSelPom.CommandText = DataAccessCommand;
 
-            if (Dgv.DeviceCache != null )
-                Dgv.DeviceCache.DeviceDataCacheHandlerReinitialize(DataAccessCommand, DataSelPom);
-            else
-            {
+            if (Dgv.DeviceCache == null)
                 Dgv.DeviceCache = new PAT.Dane.DeviceDataCacheHandler(DataAccessCommand);
-                Dgv.DeviceCache.DeviceDataCacheHandlerReinitialize(DataAccessCommand, DataSelPom);
-            }
+            Dgv.DeviceCache.DeviceDataCacheHandlerReinitialize(DataAccessCommand, DataSelPom);
         }
 
         /// <summary>
