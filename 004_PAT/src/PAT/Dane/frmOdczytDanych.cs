@@ -155,11 +155,6 @@ namespace PAT.Dane
                     progressBar1.Invoke(new DelegateProgressBarValue(ProgressBarResultOK));
                 }
 
-                this.labelCOM.Invoke(new DelegateEnable(this.EnableControl), labelCOM, true);
-                this.comboBoxCOM.Invoke(new DelegateEnable(this.EnableControl), comboBoxCOM, true);
-                this.comboboxMeters.Invoke(new DelegateEnable(this.EnableControl), comboboxMeters, true);
-                this.ButtonStart.Invoke(new DelegateEnable(this.EnableControl), ButtonStart, true);
-
                 if (patMeter != null)
                 {
                     // Every object in _Meters comes from a type that GetMeterTypes accepted for
