@@ -368,19 +368,27 @@ namespace PAT.Dane
             {
                 Logger.LogError("removeDefaultDepartment failed");
                 Logger.LogError(ex);
-                try
-                {
-                    if (trans != null)
-                    {
-                        trans.Rollback();
-                    }
-                }
-                catch (Exception rollbackEx)
-                {
-                    Logger.LogError(rollbackEx);
-                }
+                RollbackAfterError(trans);
             }
             return result;
+        }
+        /// <summary>
+        /// The transaction is null when the connection never opened, and a failed rollback, for
+        /// example on the connection already disposed, is only logged.
+        /// </summary>
+        private static void RollbackAfterError(OleDbTransaction trans)
+        {
+            try
+            {
+                if (trans != null)
+                {
+                    trans.Rollback();
+                }
+            }
+            catch (Exception rollbackEx)
+            {
+                Logger.LogError(rollbackEx);
+            }
         }
         /// <summary>
         /// Every device whose WYD_ID no longer matches an existing department is pointed at -1.
@@ -438,17 +446,7 @@ namespace PAT.Dane
             {
                 Logger.LogError("renumberExistsDepartments failed");
                 Logger.LogError(ex);
-                try
-                {
-                    if (trans != null)
-                    {
-                        trans.Rollback();
-                    }
-                }
-                catch (Exception rollbackEx)
-                {
-                    Logger.LogError(rollbackEx);
-                }
+                RollbackAfterError(trans);
             }
             return result;
         }
