@@ -157,6 +157,10 @@ public class DeviceTests
             config.Invoke(new Action(() => { App.Field<Control>(config, "btnAddScheme").Focus(); App.Field<ComboBox>(config, "comboBoxSchemes").Text = "Schemat T2"; }));
             App.Call(config, "btnAddScheme_Click", null, EventArgs.Empty);
             App.Call(config, "btnDelScheme_Click", null, EventArgs.Empty);
+            // With eleven schemes stored (ids 0 to 10) the next one gets id 11 and leaves the last one be.
+            App.Ui(() => { for (int i = 0; i <= 10; i++) Program.Settings.SaveUserProtocolsPresets("N1", "Id" + i, new List<string> { "Stary" + i, "1", "x", "" }); });
+            Assert.Equal("11", App.Call(config, "GeneratePresetID", "N1"));
+            App.Ui(() => { for (int i = 0; i <= 10; i++) Program.Settings.DeletePresetByName("N1", "Stary" + i); });
             App.Call(config, "ButtonOk_Click", null, EventArgs.Empty);
             FrmProtokolN1 protocol = App.WaitForm<FrmProtokolN1>();
             Assert.Equal(new[] { false, true, true }, App.Ui(() => new[] { "POM_MW_RSL", "POM_GW_RISO", "POM_GW_IDIFF" }.Select(f => protocol.Controls.Find("textBox" + f, true).Any()).ToArray()));

@@ -189,16 +189,17 @@ public class PrintingTests
     [Fact]
     public void LabelsWithTheLogoSettingCarryTheLogoAndTheResultAsAHeading()
     {
-        ShowNewDevices("Logo", (null, "False"));
+        ShowNewDevices("Logo", (null, "False"), (null, null));
         App.Ui(() => Program.Settings.PrintLogo = true);
         try
         {
             var started = App.Begin(App.Main, "onButtonLabels_Click", null, EventArgs.Empty);
             LabelsPreviewWindow window = App.WaitForm<LabelsPreviewWindow>();
-            ILabel label = App.Field<IList<ILabel>>(window, "labels").Single();
-            // The 16 x 16 logo instead of the result image, and the result as a heading.
-            Assert.Equal(new System.Drawing.Size(16, 16), label.GetImages().Single().Size);
-            Assert.Contains("_Wynik badania: negatywny", label.GetTextLines());
+            IList<ILabel> labels = App.Field<IList<ILabel>>(window, "labels");
+            // The 16 x 16 logo instead of the result image, and the result as a heading; the untested device's label tells no result.
+            Assert.All(labels, label => Assert.Equal(new System.Drawing.Size(16, 16), label.GetImages().Single().Size));
+            Assert.Single(labels, label => label.GetTextLines().Contains("_Wynik badania: negatywny"));
+            Assert.Single(labels, label => !label.GetTextLines().Any(line => line.StartsWith("_")));
             window.Invoke(new Action(window.Close));
             App.End(App.Main, started);
         }

@@ -413,10 +413,6 @@ namespace PAT
                             break;
                     }
                 }
-                else
-                {
-                    result.AddTextLine("_" + Program.Lang.ReadString("FrmProtocol", "labelFinalResultTextOK", string.Empty));
-                }
 				result.AddTextLine(Program.RegByName);
                 result.AddTextLine(Program.RegTel + ", " + Program.RegMail);
 					result.AddTextLine(Program.RegByAdr + ", " + Program.RegKodPocztowy + " "+ Program.RegMiasto);
@@ -594,7 +590,10 @@ namespace PAT
 
         private void bMailChecker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            ShowMailNotification((int)e.Result);
+            if (e.Error != null)
+                Logger.LogError(e.Error);
+            else
+                ShowMailNotification((int)e.Result);
         }
 
         private void ShowMailNotification(int newMails)

@@ -885,7 +885,7 @@ namespace PAT
                         sTyp = Program.ColumnsSetup.ReadStringExactValue(section, key, "width", "0");
                         // The width is parsed as Int16, so values above 32767 overflow. The
                         // default "0" is still raised to the 10-pixel minimum width.
-                        Kolumna.Width = Convert.ToInt16(sTyp);
+                        Kolumna.Width = Math.Max(Convert.ToInt16(sTyp), Kolumna.MinimumWidth);
                     }
                 }
             }

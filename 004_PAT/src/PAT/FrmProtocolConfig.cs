@@ -492,7 +492,7 @@ namespace PAT
             System.Collections.Generic.List<string> users = Program.Settings.GetUserProtocolsPresets(norma);
             if (users != null && users.Count > 0)
             {
-                users.Sort();
+                users.Sort((a, b) => Convert.ToInt32(a.Substring(presetPrefix.Length)).CompareTo(Convert.ToInt32(b.Substring(presetPrefix.Length))));
                 string item = users[users.Count - 1].ToString();
                 item = item.Substring(presetPrefix.Length);
                 int id = Convert.ToInt32(item) + 1;
