@@ -158,7 +158,7 @@ public class DeviceTests
             App.Call(config, "btnAddScheme_Click", null, EventArgs.Empty);
             App.Call(config, "btnDelScheme_Click", null, EventArgs.Empty);
             // With eleven schemes stored (ids 0 to 10) the next one gets id 11 and leaves the last one be.
-            App.Ui(() => { for (int i = 0; i <= 10; i++) Program.Settings.SaveUserProtocolsPresets("N1", "Id" + i, new List<string> { "Stary" + i, "1", "x", "" }); });
+            App.Ui(() => { for (int i = 0; i <= 10; i++) Program.Settings.SaveUserProtocolsPresets("N1", FrmProtocolConfig.presetPrefix + i, new List<string> { "Stary" + i, "1", "x", "" }); });
             Assert.Equal("11", App.Call(config, "GeneratePresetID", "N1"));
             App.Ui(() => { for (int i = 0; i <= 10; i++) Program.Settings.DeletePresetByName("N1", "Stary" + i); });
             App.Call(config, "ButtonOk_Click", null, EventArgs.Empty);
